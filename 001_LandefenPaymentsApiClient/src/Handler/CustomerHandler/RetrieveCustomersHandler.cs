@@ -1,0 +1,160 @@
+using System;
+using Common.Logging;
+using Landefen.PaymentsApi.Client.Constants;
+using Landefen.PaymentsApi.Client.Exceptions;
+using Landefen.PaymentsApi.Client.Model.CustomerModels;
+using Landefen.PaymentsApi.Client.Swagger;
+using Landefen.PaymentsApi.Client.Swagger.Client;
+using Landefen.PaymentsApi.Client.Swagger.Model;
+using Landefen.PaymentsApi.Client.Util;
+using Newtonsoft.Json;
+
+namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
+{
+    /// <summary>
+    /// Checks a customer search request, then runs it either as a paged follow-up by query id or as
+    /// a fresh search by form fields.
+    /// </summary>
+    public class RetrieveCustomersHandler
+    {
+        private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType);
+
+        /// <summary>
+        /// Validation runs before any remote call, so a request with client-side errors never
+        /// reaches the service.
+        /// </summary>
+        public Customers Process(Customers customers)
+        {
+            log.Debug(m => m("Process method start "));
+            Validate(customers);
+            return CallAPI(customers);
+        }
+
+        private Customers CallAPI(Customers customers)
+        {
+            log.Debug(m => m("Call API Start "));
+            Customers responseObject = null;
+            ApiResponse<CustomersResponse> cusRes = null;
+            // Masked once up front so that both failure paths attach the same request text to the
+            // thrown exception.
+            string requestBody = CommonUtil.MaskData(JsonConvert.SerializeObject(customers));
+
+            try
+            {
+                // A non-empty query id takes priority: form fields are ignored and the page
+                // request uses the page size and from and to indexes.
+                if (customers.GetQueryParamData() != null && !ValidationUtil.IsEmpty(customers.GetQueryParamData().GetQueryId()))
+                {
+                    cusRes = APIFactory
+                            .GetCustomerApi(customers)
+                            .RetrieveCustomersPage(
+                                customers.GetInvocationContext().GetChannel(),
+                                customers.GetInvocationContext().GetClientKey(),
+                                customers.GetInvocationContext().GetProduct().ToValue(),
+                                TimeUtil.GetTimeStamp(),
+                                customers.GetInvocationContext().GetIdempotentRequestKey(),
+                                customers.GetInvocationContext().GetRequestor(),
+                                customers.GetInvocationContext().GetRequestorType().ToValue(),
+                                customers.GetQueryParamData().GetQueryId(),
+                                RequestWrapper.WrapXOPAYHeaders(customers.GetInvocationContext().GetAttributes()),
+                                customers.GetQueryParamData().GetPageSize(),
+                                customers.GetQueryParamData().GetFromIndex(),
+                                customers.GetQueryParamData().GetToIndex());
+                }
+                else if (customers.GetFormParamData() != null)
+                {
+                    // Stays null unless a non-empty page size was given, so an empty string is
+                    // never sent as the page size.
+                    string pageSize = null;
+                    if (customers.GetQueryParamData() != null && !ValidationUtil.IsEmpty(customers.GetQueryParamData().GetPageSize()))
+                    {
+                        pageSize = customers.GetQueryParamData().GetPageSize();
+                    }
+
+                    cusRes = APIFactory.GetCustomerApi(customers)
+                            .RetrieveCustomers(
+                                customers.GetInvocationContext().GetChannel(),
+                                customers.GetInvocationContext().GetClientKey(),
+                                customers.GetInvocationContext().GetProduct().ToValue(),
+                                TimeUtil.GetTimeStamp(),
+                                customers.GetInvocationContext().GetIdempotentRequestKey(),
+                                customers.GetInvocationContext().GetRequestor(),
+                                customers.GetInvocationContext().GetRequestorType().ToValue(),
+                                RequestWrapper.WrapXOPAYHeaders(customers.GetInvocationContext().GetAttributes()),
+                                pageSize,
+                                customers.GetFormParamData().GetCustomerReference(),
+                                customers.GetFormParamData().GetSsn(),
+                                customers.GetFormParamData().GetEmail(),
+                                customers.GetFormParamData().GetCustomerAccountNumber());
+                }
+
+                // If neither query id nor form data is present, no call is made and a null
+                // response is logged and wrapped.
+                log.Info(m => m("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(cusRes))));
+
+                responseObject = ResponseWrapper.WrapCustomersResponse(customers, cusRes);
+            }
+            catch (ApiException e)
+            {
+                log.Error(e.Message, e);
+                // Service errors keep their HTTP details; any other failure, including ones from
+                // wrapping, is reported as status 500.
+                throw LandefenApiException.ConstructFromHttpResponse(e, requestBody);
+            }
+            catch (Exception e)
+            {
+                log.Error(e.Message, e);
+                throw new LandefenApiException(e.Message, requestBody, 500, e); // set as http status 500
+            }
+
+            log.Debug(m => m("Call API End "));
+
+            return responseObject;
+        }
+
+        /// <summary>
+        /// Collects every field error into one exception and throws it once, so the caller sees all
+        /// problems together.
+        /// </summary>
+        private void Validate(Customers customers)
+        {
+            log.Debug(m => m("Validate Start "));
+            string requestBody = CommonUtil.MaskData(JsonConvert.SerializeObject(customers));
+            LandefenApiException exception = new LandefenApiException("Client Side Validation Failure.", requestBody);
+
+            // The false flag passed to these checks appears to mark the fields as optional, as
+            // against the true passed for path ids.
+            if (customers.GetFormParamData() != null)
+            {
+                ValidationUtil.ValidateCustomerReference(customers.GetFormParamData().GetCustomerReference(), "customer_reference", "5002", false, exception);
+
+                ValidationUtil.ValidateCustomerAccountNumber(customers.GetFormParamData().GetCustomerAccountNumber(), "account_number", "5009", false, exception);
+
+                ValidationUtil.ValidateEmail(customers.GetFormParamData().GetEmail(), "email", "418", false, exception);
+
+                ValidationUtil.ValidateSsn(customers.GetFormParamData().GetSsn(), "ssn", "404", false, exception);
+            }
+
+            if (customers.GetQueryParamData() != null)
+            {
+                ValidationUtil.ValidatePageSize(customers.GetQueryParamData().GetPageSize(), "page_size", "770", false, exception);
+
+                ValidationUtil.ValidateFromIndex(customers.GetQueryParamData().GetFromIndex(), "from_index", "1013", false, exception);
+
+                ValidationUtil.ValidateToIndex(customers.GetQueryParamData().GetToIndex(), "to_index", "1014", false, exception);
+
+                ValidationUtil.ValidateQueryId(customers.GetQueryParamData().GetQueryId(), "query_id", "769", false, exception);
+            }
+
+            // The invocation context is checked on every request, whether or not form or query
+            // data is present.
+            ValidationUtil.ValidateInvocationContext(customers.GetInvocationContext(), exception);
+
+            if (exception.GetErrors().Count > 0)
+            {
+                throw exception;
+            }
+            log.Debug(m => m("Validate End "));
+        }
+    }
+}

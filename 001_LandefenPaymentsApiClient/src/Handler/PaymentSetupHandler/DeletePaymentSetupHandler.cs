@@ -1,0 +1,121 @@
+using Common.Logging;
+using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Exceptions;
+using Landefen.PaymentsApi.Client.Model.PaymentSetupModels;
+using Landefen.PaymentsApi.Client.Swagger;
+using Landefen.PaymentsApi.Client.Swagger.Model;
+using Landefen.PaymentsApi.Client.Util;
+
+namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
+{
+    public class DeletePaymentSetupHandler
+    {
+        private static readonly ILog log = LogManager.GetLogger<DeletePaymentSetupHandler>();
+
+        /// <summary>
+        /// Validation runs before any remote call, so a request with missing ids or a bad
+        /// invocation context never reaches the service.
+        /// </summary>
+        public PaymentSetup Process(PaymentSetup paymentSetup)
+        {
+            log.Debug(mhg => mhg("Process method start "));
+            Validate(paymentSetup);
+            return CallAPI(paymentSetup);
+        }
+
+        private PaymentSetup CallAPI(PaymentSetup paymentSetup)
+        {
+            log.Debug(mhg => mhg("Call API Start "));
+            PaymentSetup paymentSetupResponse = null;                  
+            // The masked request body is built before the try block so that both catch branches
+            // can attach it to the exception they throw.
+            string requestBodyXOPAYLog = CommonUtil.MaskData(JsonConvert.SerializeObject(paymentSetup)) ;
+            try
+            {               
+
+                // Argument order must match the generated DeletePaymentSetup signature: the
+                // payment setup id comes before the customer id here.
+                ApiResponse<DeleteResponse> apiResponse = APIFactory.GetPaymentSetupApi(paymentSetup).DeletePaymentSetup(
+                    paymentSetup.GetInvocationContext().GetChannel(),
+                    paymentSetup.GetInvocationContext().GetClientKey(),
+                    paymentSetup.GetInvocationContext().GetProduct().ToValue(),
+                    TimeUtil.GetTimeStamp(), 
+                    paymentSetup.GetInvocationContext().GetIdempotentRequestKey(),
+                    paymentSetup.GetInvocationContext().GetRequestor(),
+                    paymentSetup.GetInvocationContext().GetRequestorType().ToValue(),
+                    paymentSetup.GetPathParamData().GetIdPaymentSetup(),
+                    paymentSetup.GetPathParamData().GetIdCustomer(),
+                    GetBody(paymentSetup),
+                    RequestWrapper.WrapXOPAYHeaders(paymentSetup.GetInvocationContext().GetAttributes()));
+
+
+
+                log.Info(mhg => mhg("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(apiResponse))));
+
+                paymentSetupResponse = ResponseWrapper.WrapDeletePaymentSetupResponse(paymentSetup, apiResponse);
+            }
+            catch (ApiException e)
+            {
+                log.Error(e.Message, e);
+
+                // Errors the service returned are rebuilt from the HTTP response so the caller
+                // sees the server's status and error details.
+                throw LandefenApiException.ConstructFromHttpResponse(e, requestBodyXOPAYLog);
+            }
+            catch (System.Exception e)
+            {
+                log.Error(e.Message, e);
+
+                // Any other failure, including a null reference from missing invocation context
+                // parts, is reported as status 500 with the masked request body.
+                throw new LandefenApiException(e.Message, requestBodyXOPAYLog,500,e);
+            }
+            log.Debug(mhg => mhg("Call API End "));
+
+            return paymentSetupResponse;
+        }
+
+        private DeletePaymentSetupRequest GetBody(PaymentSetup paymentSetup)
+        {
+            DeletePaymentSetupRequest deletePaymentSetupRequest = new DeletePaymentSetupRequest(paymentSetup.GetComments());
+            return deletePaymentSetupRequest;
+        }
+
+        /// <summary>
+        /// Collects every field error into one exception and throws it only at the end, so the
+        /// caller gets all problems at once.
+        /// </summary>
+        private void Validate(PaymentSetup paymentSetup)
+        {
+            log.Debug(mhg => mhg("Validate Start "));
+
+            string reqBodylog = CommonUtil.MaskData(JsonConvert.SerializeObject(paymentSetup));
+
+            LandefenApiException apiException = new LandefenApiException("Client Side Validation Failure.", reqBodylog);
+
+            // With no path data at all, both required ids are reported as errors rather than
+            // dereferencing a null object.
+            if (paymentSetup.GetPathParamData() != null)
+            {
+                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, apiException);
+                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdPaymentSetup(), "ID_PAYMENT_SETUP", "575", true, apiException);                
+            }
+            else
+            {
+                apiException.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
+                apiException.AddFieldErrorAndResponseCodes("ID_PAYMENT_SETUP", "575");
+            }
+            
+            // Comments are optional for a delete; the false flag lets an absent value pass.
+            ValidationUtil.ValidateComments(paymentSetup.GetComments(), "comments", "5161", false, apiException);
+            ValidationUtil.ValidateInvocationContext(paymentSetup.GetInvocationContext(), apiException);
+
+            // The exception is created up front but thrown only when at least one error was added.
+            if (apiException.GetErrors().Count > 0)
+                throw apiException;
+            log.Debug(mhg => mhg("Validate End "));
+
+
+        }
+    }
+}
