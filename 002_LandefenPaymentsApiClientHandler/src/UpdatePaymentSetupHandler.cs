@@ -9,7 +9,6 @@ using Landefen.PaymentsApi.Client.Swagger;
 using Landefen.PaymentsApi.Client.Swagger.Model;
 using Landefen.PaymentsApi.Client.Util;
 using Landefen.PaymentsApi.Client.Swagger.Api;
-using Landefen.PaymentsApi.Client.XopayCommon;
 using Landefen.PaymentsApi.Client.Enums;
 
 namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
@@ -138,7 +137,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             ValidatePaymentSchedule(paymentSetup.GetPaymentSchedule(), exception);
 
         }
-        private void ValidatePaymentSchedule(PaymentSchedule paymentSchld, LandefenApiException exception)
+        private void ValidatePaymentSchedule(Model.PaymentSetupModels.PaymentSchedule paymentSchld, LandefenApiException exception)
         {
             // A null schedule adds no errors, matching GetBody, which then sends no schedule.
             if (paymentSchld != null)

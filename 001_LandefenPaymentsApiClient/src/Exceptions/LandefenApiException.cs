@@ -84,13 +84,14 @@ namespace Landefen.PaymentsApi.Client.Exceptions
             maskedClientRequest = CommonUtil.MaskData(clientRequest);
         }
         /// <summary>
-        /// The code argument is not stored here; the HTTP code is set only by
-        /// ConstructFromHttpResponse.
+        /// The code argument is stored as the HTTP response code; ConstructFromHttpResponse sets it
+        /// again from the service's answer.
         /// </summary>
         public LandefenApiException(string message = null, string clientRequest = null, int code = 0, Exception previous = null) :
         base(message, previous)
         {
             maskedClientRequest = CommonUtil.MaskData(clientRequest);
+            httpResponseCode = code;
         }
 
         /// <summary>

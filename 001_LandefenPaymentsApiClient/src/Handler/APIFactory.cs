@@ -1,5 +1,4 @@
 using System;
-using Landefen.PaymentsApi.Client.Model.BatchPaymentModels;
 using Landefen.PaymentsApi.Client.Model.CustomerAccountModels;
 using Landefen.PaymentsApi.Client.Model.CustomerModels;
 using Landefen.PaymentsApi.Client.Model.FeePaymentModels;

@@ -1,4 +1,3 @@
-using Landefen.PaymentsApi.Client.Charges;
 using Landefen.PaymentsApi.Client.Enums;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model;
@@ -6,7 +5,6 @@ using Landefen.PaymentsApi.Client.Model.BaseModel;
 using Landefen.PaymentsApi.Client.Model.CustomerAccountModels;
 using Landefen.PaymentsApi.Client.Model.CustomerModels;
 using Landefen.PaymentsApi.Client.Model.FundingAccountModels;
-using Landefen.PaymentsApi.Client.Model.MetaModels;
 using Landefen.PaymentsApi.Client.Model.PaymentModels;
 using Landefen.PaymentsApi.Client.Model.RefundModels;
 

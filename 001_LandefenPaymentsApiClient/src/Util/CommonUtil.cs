@@ -23,7 +23,7 @@ namespace Landefen.PaymentsApi.Client.Util
             // The number is how many trailing characters stay visible; 0 masks the whole value.
             // The "$.." paths match the field at any depth.
             jsonPathsToMask.Add("$..account_number", 4);
-            jsonPathsToMask.Add("$..Card_cvv_number", 0);
+            jsonPathsToMask.Add("$..card_cvv_number", 0);
             jsonPathsToMask.Add("$..expiry_date", 0);
             jsonPathsToMask.Add("$..ssn", 4);
 

@@ -640,7 +640,7 @@ namespace Landefen.PaymentsApi.Client.Util
             Customer customer = null;
             if (custResp != null)
             {
-                customer = new Customer(custResp.Id).WithDetails(custResp.FirstName, custResp.LastName, custResp.MiddleName)
+                customer = new Customer(custResp.Id).WithDetails(custResp.FirstName, custResp.LastName, custResp.MiddleName, null, null)
                     .WithContactInfo(custResp.Email, custResp.HomePhone).WithAddress(WrapAddress(custResp.Address));
                 customer.SetUrl(custResp.Url);
 

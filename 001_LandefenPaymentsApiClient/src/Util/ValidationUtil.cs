@@ -945,7 +945,7 @@ namespace Landefen.PaymentsApi.Client.Util
             // A null or empty attribute list passes without error.
             if (attributes != null && attributes.GetList() != null && attributes.GetList().Count > 0)
             {
-                foreach (Attribute attr in attributes.GetList())
+                foreach (Model.BaseModel.Attribute attr in attributes.GetList())
                 {
                     // An empty key is recorded as "attributes." with nothing after it, since the
                     // key itself is the empty part.

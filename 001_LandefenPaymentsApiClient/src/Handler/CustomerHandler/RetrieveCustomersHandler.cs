@@ -1,10 +1,8 @@
 using System;
 using Common.Logging;
-using Landefen.PaymentsApi.Client.Constants;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.CustomerModels;
 using Landefen.PaymentsApi.Client.Swagger;
-using Landefen.PaymentsApi.Client.Swagger.Client;
 using Landefen.PaymentsApi.Client.Swagger.Model;
 using Landefen.PaymentsApi.Client.Util;
 using Newtonsoft.Json;

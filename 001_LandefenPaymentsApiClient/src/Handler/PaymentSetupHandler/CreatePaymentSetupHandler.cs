@@ -76,7 +76,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             CustomerMinimalRequest customer = null;
             CustomerAccountMinimalRequest customerAccount = null;
             FundingAccountMinimalRequest fundingAccount = null;
-            PaymentSchedule paymentSchedule = null;
+            Swagger.Model.PaymentSchedule paymentSchedule = null;
             if (paymentSetup.GetFee() != null)
             {
                 fee = new FeeRequest(paymentSetup.GetFee().GetFeeAmount());
@@ -125,12 +125,12 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
         /// Converts the model schedule into the service schedule. Enum fields that are not set
         /// become null strings.
         /// </summary>
-        private PaymentSchedule GetPaymentSchedule(Model.PaymentSetupModels.PaymentSchedule req)
+        private Swagger.Model.PaymentSchedule GetPaymentSchedule(Model.PaymentSetupModels.PaymentSchedule req)
         {
             string recurring_type = req.GetPaymentRecurringType() != null ? req.GetPaymentRecurringType().ToValue() : null;
             string amount_type = req.GetPaymentAmountType() != null ? req.GetPaymentAmountType().ToValue() : null;
 
-            return new PaymentSchedule(recurring_type, req.GetPaymentRecurringCount(), amount_type, req.GetPaymentStartDate(), req.GetPaymentEndDate(), req.GetPaymentLimitAmount(), req.GetPaymentPlanId(), req.GetPaymentDeferDays());
+            return new Swagger.Model.PaymentSchedule(recurring_type, req.GetPaymentRecurringCount(), amount_type, req.GetPaymentStartDate(), req.GetPaymentEndDate(), req.GetPaymentLimitAmount(), req.GetPaymentPlanId(), req.GetPaymentDeferDays());
         }
 
         /// <summary>

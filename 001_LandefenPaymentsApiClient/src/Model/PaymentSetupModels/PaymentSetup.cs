@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Landefen.PaymentsApi.Client.ApiConfiguration;
 using Landefen.PaymentsApi.Client.Enums;
 using Landefen.PaymentsApi.Client.Model.CustomerAccountModels;
 using Landefen.PaymentsApi.Client.Model.CustomerModels;

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using Landefen.PaymentsApi.Client.Model.PaymentModels;
 using Landefen.PaymentsApi.Client.Model.BaseModel;
-using Landefen.PaymentsApi.Client.ApiConfiguration;
 using Landefen.PaymentsApi.Client.Handler.RefundHandler;
 
 using Common.Logging;
