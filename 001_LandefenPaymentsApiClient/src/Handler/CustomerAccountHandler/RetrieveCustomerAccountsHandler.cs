@@ -140,9 +140,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerAccountHandler
 
             if (customerAccts.GetFormParamData() != null)
             {
-                // The account number is passed to the customer-reference check but reported under
-                // the "account_number" field and code 5009.
-                ValidationUtil.ValidateCustomerReference(customerAccts.GetFormParamData().GetCustomerAccountNumber(), "account_number", "5009", false, exception);
+                ValidationUtil.ValidateCustomerAccountNumber(customerAccts.GetFormParamData().GetCustomerAccountNumber(), "account_number", "5009", false, exception);
             }
 
             // Query fields are checked even when a query id makes the paged call, since page size

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using Common.Logging;
+using Landefen.PaymentsApi.Client.Enums;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.CustomerModels;
 using Landefen.PaymentsApi.Client.Swagger;
@@ -83,7 +85,8 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
                                 customers.GetFormParamData().GetCustomerReference(),
                                 customers.GetFormParamData().GetSsn(),
                                 customers.GetFormParamData().GetEmail(),
-                                customers.GetFormParamData().GetCustomerAccountNumber());
+                                customers.GetFormParamData().GetCustomerAccountNumber(),
+                                GetSattusList(customers.GetFormParamData().GetCustomerStatus()));
                 }
 
                 // If neither query id nor form data is present, no call is made and a null
@@ -108,6 +111,24 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
             log.Debug(m => m("Call API End "));
 
             return responseObject;
+        }
+
+        /// <summary>
+        /// Returns null instead of an empty list when there are no statuses, so no status filter is
+        /// sent; the set keeps each status only once.
+        /// </summary>
+        private List<String> GetSattusList(HashSet<CustomerStatus> statusEnums)
+        {
+            List<String> statusList = null;
+            if (statusEnums != null && statusEnums.Count > 0)
+            {
+                statusList = new List<string>();
+                foreach (CustomerStatus status in statusEnums)
+                {
+                    statusList.Add(status.ToValue());
+                }
+            }
+            return statusList;
         }
 
         /// <summary>

@@ -190,6 +190,7 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerModels
                 GetFormParamData().SetEmail(filter.GetEmail());
                 GetFormParamData().SetSsn(filter.GetSsn());
                 GetFormParamData().SetCustomerAccountNumber(filter.GetaccountNumber());
+                GetFormParamData().SetCustomerStatus(filter.GetCustomerStatus());
                 // Page size and index range go into the query string, while the search criteria go
                 // into the form data.
                 GetQueryParamData().SetPageSize(filter.GetPageSize());

@@ -108,8 +108,9 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentSetupModels
         }
     }
     /// <summary>
-    /// A recurring payment schedule together with its accounts, fee and schedule. Create, Get and
-    /// Delete each pass this instance to the matching handler and return the handler's result.
+    /// A recurring payment schedule together with its accounts, fee and schedule. Create, Get,
+    /// Update and Delete each pass this instance to the matching handler and return the
+    /// handler's result.
     /// </summary>
     [DataContract]
     public class PaymentSetup : Base
@@ -522,6 +523,23 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentSetupModels
             WithContext(invocationContext, invocationMode, apiEndPoint);
             GetPaymentSetupHandler getPaymentSetupHandler = new GetPaymentSetupHandler();
             PaymentSetup paay = getPaymentSetupHandler.Process(this);
+            return paay;
+        }
+        /// <summary>
+        /// Update PaymentSetup
+        /// </summary>
+        /// <param name="invocationContext">Invokes the context either in Sync or Async mode </param>
+        /// <param name="invocationMode">Update type of sync or async</param>
+        /// <param name="apiEndPoint">Provide an Absolute End point, only if caller wants to override the environment setting.</param>
+        /// <returns name="payment">PaymentSetup Object</returns>
+        public PaymentSetup Update(InvocationContext invocationContext, InvocationMode? invocationMode = null, string apiEndPoint = null)
+        {
+            log.Debug(m => m("Update PaymentSetup Start "));
+
+            WithContext(invocationContext, invocationMode, apiEndPoint);
+
+            UpdatePaymentSetupHandler updatePs = new UpdatePaymentSetupHandler();
+            PaymentSetup paay = updatePs.Process(this);
             return paay;
         }
         /// <summary>
