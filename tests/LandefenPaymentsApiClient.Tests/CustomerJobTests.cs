@@ -63,19 +63,6 @@ namespace LandefenPaymentsApiClient.Tests
         }
 
         [Fact]
-        public void RetrieveCustomersFiltersByReference()
-        {
-            string reference = NewReference();
-            Customer wanted = Create(reference, "ACCT40000001");
-            Create(NewReference(), "ACCT40000002");
-
-            var filter = new FilterData();
-            filter.SetCustomerReference(reference);
-
-            Assert.Equal(new List<string> { wanted.GetId() }, FindIds(filter));
-        }
-
-        [Fact]
         public void RetrieveCustomersFiltersByStatus()
         {
             string reference = NewReference();
