@@ -40,6 +40,31 @@ namespace LandefenPaymentsApiClient.Tests
             {
                 Assert.Equal(Convert.ToBase64String(hmac.ComputeHash(Encoding.ASCII.GetBytes(canonical))), signature);
             }
+
+            // Bodies that differ only in a non-ASCII character must not share a signature.
+            var none = new Dictionary<string, string>();
+            var noForm = new List<KeyValuePair<string, string>>();
+            Assert.NotEqual(
+                AuthenticationUtil.ComputeHMACSHA256Hash("/customers", Method.POST, query, none, headers, noForm, "{\"first_name\":\"Zoë\"}", "secret"),
+                AuthenticationUtil.ComputeHMACSHA256Hash("/customers", Method.POST, query, none, headers, noForm, "{\"first_name\":\"Zoè\"}", "secret"));
+        }
+
+        [Fact]
+        public void ListsBuiltWithAddEnumerateToTheirEnd()
+        {
+            var customers = new List<string>();
+            foreach (Customer customer in new Customers().Add(new Customer("1")).Add(new Customer("2")))
+            {
+                customers.Add(customer.GetId());
+            }
+            Assert.Equal(new[] { "1", "2" }, customers);
+
+            var payments = new List<string>();
+            foreach (Payment payment in new Payments().Add(new Payment("3")))
+            {
+                payments.Add(payment.GetId());
+            }
+            Assert.Equal(new[] { "3" }, payments);
         }
 
         [Fact]

@@ -30,7 +30,11 @@ namespace LandefenPaymentsApiClient.Tests
             Assert.Matches("^[0-9]+$", created.GetId());
             Assert.Equal("Lovelace", created.GetLastName());
             Assert.Equal(CustomerStatus.ACTIVE, created.GetStatus());
-            List<CustomerAccount> accounts = created.GetCustomerAccounts().GetList();
+            var accounts = new List<CustomerAccount>();
+            foreach (CustomerAccount account in created.GetCustomerAccounts())
+            {
+                accounts.Add(account);
+            }
             Assert.Equal(new[] { "ACCT10000001", "ACCT10000002" }, accounts.ConvertAll(a => a.GetAccountNumber()));
             Assert.All(accounts, a => Assert.Matches("^[0-9]+$", a.GetId()));
         }

@@ -112,6 +112,25 @@ namespace LandefenPaymentsApiClient.Tests
         }
 
         [Fact]
+        public void RetrieveFundingAccountsWithoutFilterListsEveryAccountOnEachWalk()
+        {
+            string customerId = NewCustomerId();
+            var expected = new List<string>
+            {
+                Add(customerId, "FA99990000", FundingAccountSubtype.CHECKING).GetId(),
+                Add(customerId, "FA99990001", FundingAccountSubtype.SAVINGS).GetId()
+            };
+
+            FundingAccounts found = new FundingAccounts().ForCustomer(customerId)
+                .ForClient(PaymentsServerFixture.ClientKey).RetrievedBy(PaymentsServerFixture.Requestor, RequestorType.SYSTEM)
+                .VideChannel(PaymentsServerFixture.Channel)
+                .Get(PaymentsServerFixture.NewContext(), InvocationMode.TEST, server.BaseUrl);
+
+            Assert.Equal(expected, IdsOf(found));
+            Assert.Equal(expected, IdsOf(found));
+        }
+
+        [Fact]
         public void AddFundingAccountWithoutHolderNameFailsBeforeSending()
         {
             // Nothing listens on port 1: a request that got sent would fail with no field error.
@@ -159,6 +178,11 @@ namespace LandefenPaymentsApiClient.Tests
                 .ForClient(PaymentsServerFixture.ClientKey).RetrievedBy(PaymentsServerFixture.Requestor, RequestorType.SYSTEM)
                 .VideChannel(PaymentsServerFixture.Channel)
                 .Get(PaymentsServerFixture.NewContext(), InvocationMode.TEST, server.BaseUrl);
+            return IdsOf(found);
+        }
+
+        private static List<string> IdsOf(FundingAccounts found)
+        {
             var ids = new List<string>();
             foreach (FundingAccount account in found)
             {

@@ -169,9 +169,8 @@ namespace Landefen.PaymentsApi.Client.Util
             {
                 // A null key is hashed as an empty key instead of failing.
                 secret = secret ?? "";
-                // ASCII encoding turns each non-ASCII character into "?", so different non-ASCII
-                // text can give the same signature.
-                ASCIIEncoding encoding = new ASCIIEncoding();
+                // UTF-8, the encoding the body is sent in, so every character counts in the signature.
+                UTF8Encoding encoding = new UTF8Encoding();
                 Byte[] keyByteArray = encoding.GetBytes(secret);
                 Byte[] messageBytes = encoding.GetBytes(message);
                 using (var hmacSha256 = new HMACSHA256(keyByteArray))

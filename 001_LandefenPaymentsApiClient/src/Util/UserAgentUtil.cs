@@ -36,10 +36,9 @@ namespace Landefen.PaymentsApi.Client.Util
         static string BUILD_TIME = "Build-time";
         static string REVISION = "Revision";
         /// <summary>
-        /// A leading backslash makes this path rooted at the current drive, not relative to the
-        /// working directory or the assembly folder.
+        /// The build-info file in the Resources folder beside the application.
         /// </summary>
-        static string BUILD_PROPERTY_FILE_NAME = "\\Resources\\landefen-paymentsapi-client-build_info.txt";
+        static string BUILD_PROPERTY_FILE_NAME = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "landefen-paymentsapi-client-build_info.txt");
 
         /// <summary>
         /// Gets the user-agent value that should be sent along with all the requests to Landefen
@@ -86,11 +85,12 @@ namespace Landefen.PaymentsApi.Client.Util
                     }
 
                     // The build time and revision are taken from the build file only when the
-                    // revision is present and non-empty; otherwise both use fixed placeholders.
+                    // revision is present and non-empty; otherwise both use fixed placeholders. A
+                    // missing build time keeps its placeholder.
                     if (revision != null && revision.Length > 0)
                         userAgentValue = string.Format("{0}/{1} ({2}:{3} ; {4}:{5})",
                                 appInfo[IMPLEMENTATION_TITLE], appInfo[IMPLEMENTATION_VERSION],
-                                BUILD_TIME, appInfo[BUILD_TIME], REVISION,
+                                BUILD_TIME, appInfo.ContainsKey(BUILD_TIME) ? appInfo[BUILD_TIME] : existingBuildTime, REVISION,
                                 appInfo[REVISION]);
                     else
                         userAgentValue = string.Format("{0}/{1} ({2}:{3} ; {4}:{5})",
@@ -150,10 +150,10 @@ namespace Landefen.PaymentsApi.Client.Util
             // "a=b=c" gives key "a" and value "b=c". A line without '=' gives an empty value.
             try
             {
-                // A missing file, or a key that repeats an existing one (Dictionary.Add throws on
-                // duplicates), stops reading; values added before the failure are kept.
+                // A missing file stops reading; a key that repeats an existing one, such as
+                // Implementation-Title, replaces the value taken from the assembly.
                 foreach (var line in System.IO.File.ReadAllLines(BUILD_PROPERTY_FILE_NAME))
-                    appDetails.Add(line.Split('=')[0], String.Join("=", line.Split('=').Skip(1).ToArray()));
+                    appDetails[line.Split('=')[0]] = String.Join("=", line.Split('=').Skip(1).ToArray());
             }
             catch (Exception e)
             {

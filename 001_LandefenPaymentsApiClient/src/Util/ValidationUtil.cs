@@ -249,7 +249,7 @@ namespace Landefen.PaymentsApi.Client.Util
         /// validation failures for the API request.</exception>
         public static void ValidateEmail(string data, string fieldName, string appErrorCode, Boolean isMandatory, LandefenApiException exc)
         {
-            string pattern = "^[a-zA-Z0-9!#$%&'*+\\-/=?^._`{|}~]+@[a-zA-Z0-9_.\\-]+.[a-zA-Z0-9._]{0,100}";
+            string pattern = "^[a-zA-Z0-9!#$%&'*+\\-/=?^._`{|}~]+@[a-zA-Z0-9_.\\-]+\\.[a-zA-Z0-9._]{0,100}$";
             ValidateData(data, fieldName, appErrorCode, isMandatory, exc, pattern);
         }
 
@@ -411,8 +411,8 @@ namespace Landefen.PaymentsApi.Client.Util
         /// validation failures for the API request.</exception>
         public static void ValidateState(string data, string fieldName, string appErrorCode, Boolean isMandatory, LandefenApiException exception)
         {
-            // No $ anchor: any text starting with two letters passes, for example "CAL" or "CA 1".
-            string pattern = "^[a-zA-Z]{2}";
+            // Exactly two letters, for example "CA".
+            string pattern = "^[a-zA-Z]{2}$";
             ValidateData(data, fieldName, appErrorCode, isMandatory, exception, pattern);
         }
 

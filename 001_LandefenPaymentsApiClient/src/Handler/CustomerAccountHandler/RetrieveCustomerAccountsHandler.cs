@@ -55,7 +55,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerAccountHandler
                                 customerAccts.GetQueryParamData().GetFromIndex(),
                                 customerAccts.GetQueryParamData().GetToIndex());
                 }
-                else if (customerAccts.GetFormParamData() != null)
+                else
                 {
                     // Stays null unless a non-empty page size was given, so the search call never
                     // gets an empty string.
@@ -77,12 +77,10 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerAccountHandler
                                 customerAccts.GetPathParamData().GetIdCustomer(),
                                 RequestWrapper.WrapXOPAYHeaders(customerAccts.GetInvocationContext().GetAttributes()),
                                 pageSize,
-                                customerAccts.GetFormParamData().GetCustomerAccountNumber(),
-                                GetSattusList(customerAccts.GetFormParamData().GetCustomerAccountStatus()));
+                                customerAccts.GetFormParamData()?.GetCustomerAccountNumber(),
+                                GetSattusList(customerAccts.GetFormParamData()?.GetCustomerAccountStatus()));
                 }
 
-                // If there is no query id and no form data, no call is made and a null response is
-                // logged and wrapped.
                 log.Info(m => m("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(cusAcctsRes))));
 
                 responseObject = ResponseWrapper.WrapCustomerAccountsResponse(customerAccts, cusAcctsRes);

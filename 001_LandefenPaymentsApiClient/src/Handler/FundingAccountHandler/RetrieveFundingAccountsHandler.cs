@@ -27,14 +27,12 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
 
         /// <summary>
         /// The request picks one of two endpoints: the paged call when a query id is present,
-        /// otherwise the filtered search when form data exists.
+        /// otherwise the search, filtered by whatever form data exists.
         /// </summary>
         private FundingAccounts CallAPI(FundingAccounts fundAccts)
         {
             log.Debug(m => m("Call API Start "));
             FundingAccounts response = null;
-            // This stays null when there is neither a query id nor form data, and that null
-            // response is still passed to WrapFundingAccountsResponse.
             ApiResponse<FundingAccountsResponse> fundAcctsRes = null;
             //Masking Id for Logging
             var maskReq = CommonUtil.MaskData(JsonConvert.SerializeObject(fundAccts));
@@ -69,7 +67,7 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
                         fundAccts.GetQueryParamData().GetFromIndex(),
                         fundAccts.GetQueryParamData().GetToIndex());
                 }
-                else if (fundAccts.GetFormParamData() != null)
+                else
                 {
                     // Page size is optional for the filtered search, and an empty value is sent as
                     // null.
@@ -94,11 +92,11 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
                     //QueryParameters of the Request
                     pageSize,
                     //FormParameters of the Request
-                    fundAccts.GetFormParamData().GetFundingAccountNumber(),
-                    GetSattusList(fundAccts.GetFormParamData().GetFundingAccountStatus()),
-                    fundAccts.GetFormParamData().GetAbaRoutingNumber(),
-                    GetAcctTypeList(fundAccts.GetFormParamData().GetAccountType()),
-                    fundAccts.GetFormParamData().GetAccountSubtype().ToValue());
+                    fundAccts.GetFormParamData()?.GetFundingAccountNumber(),
+                    GetSattusList(fundAccts.GetFormParamData()?.GetFundingAccountStatus()),
+                    fundAccts.GetFormParamData()?.GetAbaRoutingNumber(),
+                    GetAcctTypeList(fundAccts.GetFormParamData()?.GetAccountType()),
+                    fundAccts.GetFormParamData()?.GetAccountSubtype().ToValue());
 
                 }
                 log.Info(m => m("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(fundAcctsRes))));

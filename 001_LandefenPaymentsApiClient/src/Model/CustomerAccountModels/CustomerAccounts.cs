@@ -19,7 +19,7 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerAccountModels
         private static readonly ILog log = LogManager.GetLogger<CustomerAccounts>();
 
         /// <summary>
-        /// Null until Add or a response fills it; MoveNext reads Count with no null check.
+        /// Null until Add or a response fills it; MoveNext then finds no items.
         /// </summary>
         [DataMember] private List<CustomerAccount> list;
 
@@ -240,14 +240,14 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerAccountModels
             // Paging is lazy: position moves first, and a new page is fetched only after every
             // loaded item has been used.
             position++;
-            if (position < GetList().Count)
+            if (GetList() != null && position < GetList().Count)
             {
                 b = true;
             }
             else
             {
-                // NullReferenceException if hasMoreResults is unset.
-                if (GetHasMoreResults().Equals("true"))
+                // An unset hasMoreResults ends the walk like "false".
+                if ("true".Equals(GetHasMoreResults()))
                 {
                     PopulateQueryInfo();
                     var accounts = Get(GetInvocationContext(), GetInvocationMode(), GetApiEndPoint());
@@ -257,8 +257,8 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerAccountModels
                     SetQueryId(accounts.GetQueryId());
                     SetToIndex(accounts.GetToIndex());
                     SetHasMoreResults(accounts.GetHasMoreResults());
-                    // Returns true even when the fetched page came back empty.
-                    b = true;
+                    // False when the fetched page came back empty.
+                    b = position < GetList().Count;
                 }
             }
             return b;
@@ -282,10 +282,12 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerAccountModels
 
 
         /// <summary>
-        /// Returns this, so the object is its own enumerator and keeps one shared position.
+        /// Returns this, so the object is its own enumerator; it is rewound so each loop starts at
+        /// the first item.
         /// </summary>
         public IEnumerator<CustomerAccount> GetEnumerator()
         {
+            Reset();
             return this;
         }
     }

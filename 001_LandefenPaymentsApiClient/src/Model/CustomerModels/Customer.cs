@@ -160,9 +160,9 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerModels
         /// <returns> Locale is language_country eg: en_US
         public Customer WithLocale(string language = null, string country = null)
         {
-            // The two parts are joined with no check, so WithLocale("en", "US") gives "en_US", but
-            // WithLocale() with no arguments gives "_" rather than null.
-            locale = language + "_" + country;
+            // The two parts are joined, so WithLocale("en", "US") gives "en_US"; with neither part
+            // the locale stays null.
+            locale = language == null && country == null ? null : language + "_" + country;
             return this;
         }
 

@@ -252,14 +252,14 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerModels
             // The step always comes first, so position may pass Count and then reads the first
             // newly added item if a page is fetched.
             position++;
-            if (position < GetList().Count)
+            if (GetList() != null && position < GetList().Count)
             {
                 b = true;
             }
             else
             {
-                // Throws NullReferenceException when hasMoreResults was never set.
-                if (GetHasMoreResults().Equals("true"))
+                // A hasMoreResults that was never set ends the walk like "false".
+                if ("true".Equals(GetHasMoreResults()))
                 {
                     PopulateQueryInfo();
                     // The call reuses the context and mode saved by the first Get, so it runs with
@@ -273,8 +273,8 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerModels
                     SetQueryId(customers.GetQueryId());
                     SetToIndex(customers.GetToIndex());
                     SetHasMoreResults(customers.GetHasMoreResults());
-                    // True is returned without checking that the fetched page held any items.
-                    b = true;
+                    // False when the fetched page held no items.
+                    b = position < GetList().Count;
                 }
             }
             return b;
@@ -302,10 +302,12 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerModels
 
 
         /// <summary>
-        /// The enumerator is this object, so two loops at once share one position.
+        /// The enumerator is this object, so two loops at once share one position; it is rewound so
+        /// each loop starts at the first item.
         /// </summary>
         public IEnumerator<Customer> GetEnumerator()
         {
+            Reset();
             return this;
         }
     }

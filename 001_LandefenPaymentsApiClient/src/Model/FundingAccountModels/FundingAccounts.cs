@@ -294,13 +294,11 @@ namespace Landefen.PaymentsApi.Client.Model.FundingAccountModels
         {
             bool flag = false;
             position++;
-            // GetList() must not be null here; an enumeration over an object whose list was never
-            // filled throws.
-            if (position < GetList().Count)
+            if (GetList() != null && position < GetList().Count)
             {
                 flag = true;
             }
-            else if (GetHasMoreResults().Equals("true"))
+            else if ("true".Equals(GetHasMoreResults()))
             {
                 PopulateQueryInfo();
                 FundingAccounts fundingAccounts = this.Get(GetInvocationContext(), GetInvocationMode(), GetApiEndPoint());
@@ -311,9 +309,8 @@ namespace Landefen.PaymentsApi.Client.Model.FundingAccountModels
                 this.SetToIndex(fundingAccounts.GetToIndex());
                 this.SetHasMoreResults(fundingAccounts.GetHasMoreResults());
 
-                // True is returned even if the fetched page is empty, in which case Current then
-                // throws at the new position.
-                flag = true;
+                // False when the fetched page is empty, so Current is never read past the end.
+                flag = position < GetList().Count;
             }
             return flag;
         }
@@ -342,11 +339,12 @@ namespace Landefen.PaymentsApi.Client.Model.FundingAccountModels
         }
 
         /// <summary>
-        /// Returns this same object rather than a fresh enumerator, so two loops over it share one
-        /// position and neither resets it.
+        /// Returns this same object rather than a fresh enumerator, rewound so each loop starts at
+        /// the first item.
         /// </summary>
         new public IEnumerator<FundingAccount> GetEnumerator()
         {
+            Reset();
             return this;
         }
 

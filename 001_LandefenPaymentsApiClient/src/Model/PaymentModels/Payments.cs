@@ -239,9 +239,8 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentModels
 
             bool response = false;
             position++;
-            // GetList() is null until a page is loaded or Add is called, so calling MoveNext first
-            // throws here.
-            if (position < GetList().Count)
+            // GetList() is null until a page is loaded or Add is called; the walk is then empty.
+            if (GetList() != null && position < GetList().Count)
             {
 
                 response = true;
@@ -250,8 +249,8 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentModels
             else
             {
                 // The server flag is kept as a string and compared with the exact lowercase text
-                // "true"; any other value ends the iteration, and a null flag throws.
-                if (GetHasMoreResults().Equals("true"))
+                // "true"; any other value, null included, ends the iteration.
+                if ("true".Equals(GetHasMoreResults()))
                 {
                     PopulateQueryInfo();
                     // The new page is appended to the existing list, so earlier positions stay
@@ -263,9 +262,8 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentModels
                     // next start from it.
                     this.SetToIndex(customerAccounts.GetToIndex());
                     this.SetHasMoreResults(customerAccounts.GetHasMoreResults());
-                    // Reports success without checking that the fetched page added items, so an
-                    // empty page leaves position past the end and Current throws.
-                    response = true;
+                    // False when the fetched page added no items.
+                    response = position < GetList().Count;
                 }
             }
             return response;
@@ -306,7 +304,8 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentModels
         public IEnumerator<Payment> GetEnumerator()
         {
             // Returns the same instance rather than a fresh enumerator, so foreach shares the
-            // cursor described above.
+            // cursor described above; it is rewound so each loop starts at the first item.
+            Reset();
             return this;
         }
 

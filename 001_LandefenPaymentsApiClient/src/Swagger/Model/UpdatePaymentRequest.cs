@@ -247,7 +247,7 @@ namespace Landefen.PaymentsApi.Client.Swagger.Model
 			
 			
             if (this.CustomFields != null)
-                hashCode = hashCode * 59 + this.CustomFields.GetHashCode();
+                hashCode = hashCode * 59 + this.CustomFields.Count;
 
             if (this.Fee != null)
                 hashCode = hashCode * 59 + this.Fee.GetHashCode();
