@@ -67,27 +67,27 @@ namespace Landefen.PaymentsApi.Client.Handler
         /// Every overload below builds its configuration the same way. Only the model type and the
         /// client class differ.
         /// </summary>
-        public static CustomerAccountApi GetCustomerAccountApi(CustomerAccount customerAccts)
+        public static CustomerAccountApi GetCustomerAccountApi(CustomerAccount customerAccount)
         {
             var config = new Configuration
             {
                 UserAgent = User_Agent,
-                ClientKey = customerAccts.GetInvocationContext().GetClientKey(),
-                ClientSigKey = customerAccts.GetInvocationContext().GetSecret(),
-                BasePath = customerAccts.GetApiEndPoint()
+                ClientKey = customerAccount.GetInvocationContext().GetClientKey(),
+                ClientSigKey = customerAccount.GetInvocationContext().GetSecret(),
+                BasePath = customerAccount.GetApiEndPoint()
             };
 
             return new CustomerAccountApi(config);
         }
 
-        public static CustomerAccountApi GetCustomerAccountApi(CustomerAccounts customerAcct)
+        public static CustomerAccountApi GetCustomerAccountApi(CustomerAccounts customerAccounts)
         {
             var config = new Configuration
             {
                 UserAgent = User_Agent,
-                ClientKey = customerAcct.GetInvocationContext().GetClientKey(),
-                ClientSigKey = customerAcct.GetInvocationContext().GetSecret(),
-                BasePath = customerAcct.GetApiEndPoint()
+                ClientKey = customerAccounts.GetInvocationContext().GetClientKey(),
+                ClientSigKey = customerAccounts.GetInvocationContext().GetSecret(),
+                BasePath = customerAccounts.GetApiEndPoint()
             };
 
             return new CustomerAccountApi(config);

@@ -71,7 +71,7 @@ namespace Landefen.PaymentsApi.Client.Util
             }
 
             //Compute SHA256 HASH (calcuatedhmac)
-            string calculatedHmac = DecryptEncodedData(clientSigKey, sb.ToString().Trim());
+            string calculatedHmac = ComputeHMACSHA256Base64(clientSigKey, sb.ToString().Trim());
 
             // This is an empty string when hashing failed, so the caller gets no exception.
             return calculatedHmac;
@@ -160,7 +160,7 @@ namespace Landefen.PaymentsApi.Client.Util
         /// <param name="secret">parameter secret</param>
         /// <param name="message">parameter message</param>
         /// <returns>the Base64 encoded hash</returns>
-        protected static string DecryptEncodedData(String secret, String message)
+        protected static string ComputeHMACSHA256Base64(String secret, String message)
         {
             // Returning "" rather than throwing means a failed hash only shows up as a rejected
             // signature.

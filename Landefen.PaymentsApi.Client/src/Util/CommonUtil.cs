@@ -90,7 +90,7 @@ namespace Landefen.PaymentsApi.Client.Util
             if (string.IsNullOrEmpty(s))
                 return s;
 
-            string toMask = "";
+            string masked = "";
 
             int length = s.Length;
 
@@ -99,14 +99,14 @@ namespace Landefen.PaymentsApi.Client.Util
             if (length > unmaskData)
             {
                 for (int i = 0; i < length - unmaskData; ++i)
-                    toMask += "*";
-                toMask += s.Substring(length - unmaskData);
+                    masked += "*";
+                masked += s.Substring(length - unmaskData);
             }
             else
             {
-                toMask = s;
+                masked = s;
             }
-            return toMask;
+            return masked;
         }
 
     }

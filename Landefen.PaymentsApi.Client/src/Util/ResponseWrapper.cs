@@ -115,15 +115,15 @@ namespace Landefen.PaymentsApi.Client.Util
 
                 if (headers.ContainsKey("requestor_type"))
                 {
-                    string _requestor = headers["requestor_type"];
+                    string _requestorType = headers["requestor_type"];
                     // The same rule as product applies here: an empty requestor_type header sets a
                     // null type, and a non-empty one is looked up by its enum value.
-                    Nullable<RequestorType> requestor = null;
-                    if (!ValidationUtil.IsEmpty(_requestor))
+                    Nullable<RequestorType> requestorType = null;
+                    if (!ValidationUtil.IsEmpty(_requestorType))
                     {
-                        requestor = EnumUtil.GetEnumFromValue<RequestorType>(_requestor);
+                        requestorType = EnumUtil.GetEnumFromValue<RequestorType>(_requestorType);
                     }
-                    invocationContext.SetRequestorType(requestor);
+                    invocationContext.SetRequestorType(requestorType);
                 }
 
                 if (headers.ContainsKey("request_uuid"))
@@ -445,11 +445,11 @@ namespace Landefen.PaymentsApi.Client.Util
         /// </summary>
         public static CustomerAccounts WrapCustomerAccounts(Swagger.Model.CustomerResponse custResp)
         {
-            CustomerAccounts custAcctResp = null;
+            CustomerAccounts customerAccounts = null;
             if (custResp.CustomerAccounts != null)
             {
-                custAcctResp = new CustomerAccounts();
-                custAcctResp.SetUrl(custResp.CustomerAccounts.Url);
+                customerAccounts = new CustomerAccounts();
+                customerAccounts.SetUrl(custResp.CustomerAccounts.Url);
                 if (custResp.CustomerAccounts.List != null && custResp.CustomerAccounts.List.Count > 0)
                 {
                     List<CustomerAccount> accountList = new List<CustomerAccount>();
@@ -457,10 +457,10 @@ namespace Landefen.PaymentsApi.Client.Util
                     {
                         accountList.Add(WrapCustomerAccount(custAcct));
                     }
-                    custAcctResp.SetList(accountList);
+                    customerAccounts.SetList(accountList);
                 }
             }
-            return custAcctResp;
+            return customerAccounts;
         }
 
         /// <summary>
@@ -508,10 +508,10 @@ namespace Landefen.PaymentsApi.Client.Util
             PaymentSetup paymentSetup = null;
             if (response != null)
             {
-                Swagger.Model.PaymentSetupResponse paymentSetupsResp = response.Data;
-                if (paymentSetupsResp != null)
+                Swagger.Model.PaymentSetupResponse paymentSetupResp = response.Data;
+                if (paymentSetupResp != null)
                 {
-                    paymentSetup = WrapPaymentSetup(paymentSetupsResp);
+                    paymentSetup = WrapPaymentSetup(paymentSetupResp);
                     paymentSetup.SetInvocationContext(WrapInvocationContext(response.Headers, req));
                 }
             }
@@ -530,7 +530,7 @@ namespace Landefen.PaymentsApi.Client.Util
             {
                 Nullable<PaymentMethod> paymentMethod = null;
                 Nullable<PaymentSetupStatus> status = null;
-                Nullable<PaymentSetupScheduleType> paymentType = null;
+                Nullable<PaymentSetupScheduleType> scheduleType = null;
                 if (!ValidationUtil.IsEmpty(paymentSetUpResp.PaymentMethod))
                 {
                     paymentMethod = EnumUtil.GetEnumFromValue<PaymentMethod>(paymentSetUpResp.PaymentMethod);
@@ -541,10 +541,10 @@ namespace Landefen.PaymentsApi.Client.Util
                 }
                 if (!ValidationUtil.IsEmpty(paymentSetUpResp.PaymentSetupScheduleType))
                 {
-                    paymentType = EnumUtil.GetEnumFromValue<PaymentSetupScheduleType>(paymentSetUpResp.PaymentSetupScheduleType);
+                    scheduleType = EnumUtil.GetEnumFromValue<PaymentSetupScheduleType>(paymentSetUpResp.PaymentSetupScheduleType);
                 }
                 paymentSetup = new PaymentSetup(paymentSetUpResp.Id).WithReference(paymentSetUpResp.PaymentSetupReference)
-                               .WithDetails(paymentSetUpResp.Amount, paymentSetUpResp.CardCvvNumber, paymentType)
+                               .WithDetails(paymentSetUpResp.Amount, paymentSetUpResp.CardCvvNumber, scheduleType)
                                .WithPaymentSchedule(WrapPaymentSchedule(paymentSetUpResp.PaymentSchedule))
                                .WithFee(WrapFee(paymentSetUpResp.Fee)).WithStatus(status)
                                .WithCustomFields(paymentSetUpResp.CustomFields)
@@ -787,16 +787,16 @@ namespace Landefen.PaymentsApi.Client.Util
         /// </summary>
         public static Attributes GetAttributes(string xOPAYHeaders = null)
         {
-            Attributes attrbutes = null;
+            Attributes attributes = null;
             if (ValidationUtil.IsEmpty(xOPAYHeaders))
             {
-                return attrbutes;
+                return attributes;
             }
             else
             {
-                string[] att = xOPAYHeaders.Split(';');
-                attrbutes = new Attributes();
-                foreach (string each in att)
+                string[] segments = xOPAYHeaders.Split(';');
+                attributes = new Attributes();
+                foreach (string each in segments)
                 {
                     // Empty segments come from separators in a row or a trailing ';', as in
                     // "a=1;;b=2;". They are skipped so they add no attribute.
@@ -815,11 +815,11 @@ namespace Landefen.PaymentsApi.Client.Util
                         if (index + 1 < each.Length)
                         {
                             string value = each.Substring(index + 1);
-                            attrbutes.Add(key, value);
+                            attributes.Add(key, value);
                         }
                     }
                 }
-                return attrbutes;
+                return attributes;
             }
         }
 

@@ -78,7 +78,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerAccountHandler
                                 RequestWrapper.WrapXOPAYHeaders(customerAccts.GetInvocationContext().GetAttributes()),
                                 pageSize,
                                 customerAccts.GetFormParamData()?.GetCustomerAccountNumber(),
-                                GetSattusList(customerAccts.GetFormParamData()?.GetCustomerAccountStatus()));
+                                GetStatusList(customerAccts.GetFormParamData()?.GetCustomerAccountStatus()));
                 }
 
                 log.Info(m => m("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(cusAcctsRes))));
@@ -105,7 +105,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerAccountHandler
         /// Returns null instead of an empty list when there are no statuses, so no status filter is
         /// sent; the set keeps each status only once.
         /// </summary>
-        private List<String> GetSattusList(HashSet<CustomerAccountStatus> statusEnums)
+        private List<String> GetStatusList(HashSet<CustomerAccountStatus> statusEnums)
         {
             List<String> statusList = null;
             if (statusEnums != null && statusEnums.Count > 0)

@@ -86,7 +86,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
                                 customers.GetFormParamData().GetSsn(),
                                 customers.GetFormParamData().GetEmail(),
                                 customers.GetFormParamData().GetCustomerAccountNumber(),
-                                GetSattusList(customers.GetFormParamData().GetCustomerStatus()));
+                                GetStatusList(customers.GetFormParamData().GetCustomerStatus()));
                 }
 
                 // If neither query id nor form data is present, no call is made and a null
@@ -117,7 +117,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
         /// Returns null instead of an empty list when there are no statuses, so no status filter is
         /// sent; the set keeps each status only once.
         /// </summary>
-        private List<String> GetSattusList(HashSet<CustomerStatus> statusEnums)
+        private List<String> GetStatusList(HashSet<CustomerStatus> statusEnums)
         {
             List<String> statusList = null;
             if (statusEnums != null && statusEnums.Count > 0)

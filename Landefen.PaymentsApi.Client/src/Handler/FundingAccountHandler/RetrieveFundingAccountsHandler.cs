@@ -93,7 +93,7 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
                     pageSize,
                     //FormParameters of the Request
                     fundAccts.GetFormParamData()?.GetFundingAccountNumber(),
-                    GetSattusList(fundAccts.GetFormParamData()?.GetFundingAccountStatus()),
+                    GetStatusList(fundAccts.GetFormParamData()?.GetFundingAccountStatus()),
                     fundAccts.GetFormParamData()?.GetAbaRoutingNumber(),
                     GetAcctTypeList(fundAccts.GetFormParamData()?.GetAccountType()),
                     fundAccts.GetFormParamData()?.GetAccountSubtype().ToValue());
@@ -124,7 +124,7 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
         /// Returns null for a null or empty set, so the filter is omitted rather than sent as an
         /// empty list.
         /// </summary>
-        private List<string> GetSattusList(HashSet<FundingAccountStatus> statusEnums)
+        private List<string> GetStatusList(HashSet<FundingAccountStatus> statusEnums)
         {
             List<string> status = null;
             if (statusEnums != null && statusEnums.Count > 0)
@@ -137,7 +137,7 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
         }
 
         /// <summary>
-        /// Returns null for a null or empty set, the same as GetSattusList.
+        /// Returns null for a null or empty set, the same as GetStatusList.
         /// </summary>
         private List<string> GetAcctTypeList(HashSet<FundingAccountType> acctTypeEnums)
         {

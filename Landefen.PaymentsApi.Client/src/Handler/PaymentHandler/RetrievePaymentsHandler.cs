@@ -52,7 +52,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
                         pymnts.GetQueryParamData().GetIdFundingAccount(),
                         pymnts.GetQueryParamData().GetIdCustomerAccount(),
                         pymnts.GetQueryParamData().GetConfirmationNumber(),
-                        GetSattusList(pymnts.GetQueryParamData().GetPaymentStatus()),
+                        GetStatusList(pymnts.GetQueryParamData().GetPaymentStatus()),
                         GetSchldTypeList(pymnts.GetQueryParamData().GetPaymentScheduleType()),
                         pymnts.GetQueryParamData().GetFromDate(),
                         pymnts.GetQueryParamData().GetToDate(),
@@ -86,7 +86,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
         /// Returns null for a null or empty set. Otherwise each enum is mapped to its wire value,
         /// in the set's iteration order.
         /// </summary>
-        private List<string> GetSattusList(HashSet<PaymentStatus> statusEnums)
+        private List<string> GetStatusList(HashSet<PaymentStatus> statusEnums)
         {
             List<string> statusStrings = null;
             if (statusEnums != null && statusEnums.Count > 0)

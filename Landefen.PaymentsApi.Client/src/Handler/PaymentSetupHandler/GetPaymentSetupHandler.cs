@@ -18,14 +18,14 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
         /// </summary>
         public PaymentSetup Process(PaymentSetup paymentSetup)
         {
-            log.Debug(mhg => mhg("Process method start "));
+            log.Debug(m => m("Process method start "));
             Validate(paymentSetup);
             return CallAPI(paymentSetup);
         }
 
         private PaymentSetup CallAPI(PaymentSetup paymentSetup)
         {
-            log.Debug(mhg => mhg("Call API Start "));
+            log.Debug(m => m("Call API Start "));
             PaymentSetup paymentSetupResponse = null;
             // Computed outside the try block so both catch branches can include the masked request
             // in the thrown exception.
@@ -48,7 +48,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
 
 
 
-                log.Info(mhg => mhg("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(apiResponse))));
+                log.Info(m => m("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(apiResponse))));
 
                 paymentSetupResponse = ResponseWrapper.WrapPaymentSetupResponse(paymentSetup, apiResponse);
             }
@@ -66,14 +66,14 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
                 // LandefenApiException.
                 throw new LandefenApiException(e.Message, requestBodyXOPAYLog,500,e);
             }
-            log.Debug(mhg => mhg("Call API End "));
+            log.Debug(m => m("Call API End "));
 
             return paymentSetupResponse;
         }
 
         private void Validate(PaymentSetup paymentSetup)
         {
-            log.Debug(mhg => mhg("Validate Start "));
+            log.Debug(m => m("Validate Start "));
 
             string reqBodylog = CommonUtil.MaskData(JsonConvert.SerializeObject(paymentSetup));
 
@@ -95,7 +95,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
 
             if (apiException.GetErrors().Count > 0)
                 throw apiException;
-            log.Debug(mhg => mhg("Validate End "));
+            log.Debug(m => m("Validate End "));
         }
     }
 }

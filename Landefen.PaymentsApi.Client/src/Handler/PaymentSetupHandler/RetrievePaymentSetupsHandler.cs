@@ -19,7 +19,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
 
         public PaymentSetups Process(PaymentSetups paymentSetups)
         {
-            log.Debug(mhg => mhg("Process method start "));
+            log.Debug(m => m("Process method start "));
             Validate(paymentSetups);
             return CallAPI(paymentSetups);
         }
@@ -30,7 +30,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
         /// </summary>
         private PaymentSetups CallAPI(PaymentSetups pymntSetups)
         {
-            log.Debug(mhg => mhg("Call API Start "));
+            log.Debug(m => m("Call API Start "));
             PaymentSetups paymentSetupsResponse = null;
             ApiResponse<PaymentSetupsResponse> paymentSetupsRes = null;
             string reqBodyXOPAYLog = CommonUtil.MaskData(JsonConvert.SerializeObject(pymntSetups));
@@ -53,7 +53,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
                          pymntSetups.GetQueryParamData().GetIdFundingAccount(),
                          pymntSetups.GetQueryParamData().GetIdCustomerAccount(),
                          pymntSetups.GetQueryParamData().GetConfirmationNumber(),
-                         GetSattusList(pymntSetups.GetQueryParamData().GetPaymentSetupStatus()),
+                         GetStatusList(pymntSetups.GetQueryParamData().GetPaymentSetupStatus()),
                          GetSchldTypeList(pymntSetups.GetQueryParamData().GetPaymentSetupScheduleType()),
                          pymntSetups.GetQueryParamData().GetFromDate(),
                          pymntSetups.GetQueryParamData().GetToDate(),
@@ -67,9 +67,9 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
                 {
                     // Nothing is sent in this branch; paymentSetupsRes stays null and is still
                     // logged and wrapped below.
-                    log.Info(mhg => mhg("no data passed in QueryData so returning null"));
+                    log.Info(m => m("no data passed in QueryData so returning null"));
                 }
-                log.Info(mhg => mhg("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(paymentSetupsRes))));
+                log.Info(m => m("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(paymentSetupsRes))));
 
                 paymentSetupsResponse = ResponseWrapper.WrapPaymentSetupsResponse(pymntSetups, paymentSetupsRes);
 
@@ -86,7 +86,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
 
                 throw new LandefenApiException(e.Message, reqBodyXOPAYLog, 500,e);
             }
-            log.Debug(mhg => mhg("Call API End "));
+            log.Debug(m => m("Call API End "));
 
             return paymentSetupsResponse;
 
@@ -96,7 +96,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
         /// Returns null, not an empty list, for a null or empty set, so the status filter is left
         /// out of the query entirely.
         /// </summary>
-        private List<string> GetSattusList(HashSet<PaymentSetupStatus> statusEnums)
+        private List<string> GetStatusList(HashSet<PaymentSetupStatus> statusEnums)
         {
             List<string> statuses = null;
             if (statusEnums != null && statusEnums.Count > 0)
@@ -139,7 +139,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
         /// </summary>
         private void Validate(PaymentSetups paymentSetups)
         {
-            log.Debug(mhg => mhg("Validate Start "));
+            log.Debug(m => m("Validate Start "));
 
             string reqBodylog = CommonUtil.MaskData(JsonConvert.SerializeObject(paymentSetups));
 
@@ -165,7 +165,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
 
             if (apiException.GetErrors().Count > 0)
                 throw apiException;
-            log.Debug(mhg => mhg("Validate End "));
+            log.Debug(m => m("Validate End "));
         }
     }
 }

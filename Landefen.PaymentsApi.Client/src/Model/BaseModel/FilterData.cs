@@ -178,9 +178,9 @@ namespace Landefen.PaymentsApi.Client.Model.BaseModel
             return PaymentStatus;
         }
 
-        public void SetStatus(HashSet<PaymentStatus> PaymentStatus)
+        public void SetStatus(HashSet<PaymentStatus> paymentStatus)
         {
-            this.PaymentStatus = PaymentStatus;
+            this.PaymentStatus = paymentStatus;
         }
 
         public HashSet<PaymentScheduleType> GetPaymentScheduleType()
@@ -241,9 +241,9 @@ namespace Landefen.PaymentsApi.Client.Model.BaseModel
         /// <summary>
         /// The stored set is the caller's instance, not a copy.
         /// </summary>
-        public void SetPaymentSetupScheduleType(HashSet<PaymentSetupScheduleType> paymentSetUPScheduleType)
+        public void SetPaymentSetupScheduleType(HashSet<PaymentSetupScheduleType> paymentSetupScheduleType)
         {
-            paymentSetupScheduleType = paymentSetUPScheduleType;
+            this.paymentSetupScheduleType = paymentSetupScheduleType;
         }
 
         public HashSet<string> GetTxnPymntSchldType()
@@ -430,16 +430,16 @@ namespace Landefen.PaymentsApi.Client.Model.BaseModel
         /// <summary>
         /// Adds into the payment setup status set, creating it on first use.
         /// </summary>
-        public void SetStatus(PaymentSetupStatus paymentSetuptStatus)
+        public void SetStatus(PaymentSetupStatus paymentSetupStatus)
         {
             HashSet<PaymentSetupStatus> statuses = GetPaymentSetupStatus();
             if (statuses == null)
             {
-                statuses = new HashSet<PaymentSetupStatus>() { paymentSetuptStatus };
+                statuses = new HashSet<PaymentSetupStatus>() { paymentSetupStatus };
             }
             else
             {
-                statuses.Add(paymentSetuptStatus);
+                statuses.Add(paymentSetupStatus);
             }
             SetStatus(statuses);
         }

@@ -134,9 +134,9 @@ namespace Landefen.PaymentsApi.Client.Model.BaseModel
             return PaymentStatus;
         }
 
-        public void SetPaymentStatus(HashSet<PaymentStatus> PaymentStatus)
+        public void SetPaymentStatus(HashSet<PaymentStatus> paymentStatus)
         {
-            this.PaymentStatus = PaymentStatus;
+            this.PaymentStatus = paymentStatus;
         }
 
         public HashSet<PaymentScheduleType> GetPaymentScheduleType()
@@ -197,9 +197,9 @@ namespace Landefen.PaymentsApi.Client.Model.BaseModel
         /// <summary>
         /// Stores the caller's set instance. Later changes to it are seen here.
         /// </summary>
-        public void SetPaymentSetupScheduleType(HashSet<PaymentSetupScheduleType> paymentSetUPScheduleType)
+        public void SetPaymentSetupScheduleType(HashSet<PaymentSetupScheduleType> paymentSetupScheduleType)
         {
-            paymentSetupScheduleType = paymentSetUPScheduleType;
+            this.paymentSetupScheduleType = paymentSetupScheduleType;
         }
 
         public HashSet<string> GetTxnPymntSchldType()
