@@ -13,7 +13,6 @@ namespace Landefen.PaymentsApi.Client.Enums
         /// <summary>
         /// Enum Bank for "bank"
         /// </summary>
-        [Newtonsoft.Json.JsonConverter(typeof(Newtonsoft.Json.Converters.StringEnumConverter))]
         [Description("bank")]
         BANK,
 

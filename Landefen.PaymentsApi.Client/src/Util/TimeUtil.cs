@@ -16,8 +16,7 @@ namespace Landefen.PaymentsApi.Client.Util
             DateTime currentDate = DateTime.Now;
             // The offset comes from a second format call on the same value, so the two parts never
             // disagree; "zzz" gives the local offset such as +05:30, not UTC.
-            String result = currentDate.ToString("yyyy-MM-dd HH:mm:ss.fff") + currentDate.ToString("zzz");
-            return result;
+            return currentDate.ToString("yyyy-MM-dd HH:mm:ss.fff") + currentDate.ToString("zzz");
         }
     }
 }

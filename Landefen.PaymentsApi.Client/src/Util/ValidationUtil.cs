@@ -60,9 +60,9 @@ namespace Landefen.PaymentsApi.Client.Util
                 exc.AddFieldErrorAndResponseCodes(fieldName, appErrorCode);
             }
 
-            // Both type tests name the same type; only empty strings get a second check.
+            // Only empty strings get a second check.
             // Non-string values pass whenever they are not null.
-            if (data is String || data is string)
+            if (data is string)
             {
                 if (IsEmpty((String)(data)))
                 {
@@ -90,13 +90,13 @@ namespace Landefen.PaymentsApi.Client.Util
         {
             // Empty or null optional data is accepted without running the pattern; empty mandatory
             // data is recorded without running the pattern.
-            Boolean b_isEmpty = IsEmpty(data);
-            if (isMandatory && b_isEmpty)
+            Boolean isEmpty = IsEmpty(data);
+            if (isMandatory && isEmpty)
             {
                 log.Debug(m => m("ValidateData :: fieldname : " + fieldName + ", data : " + data + ",pattern : " + pattern));
                 exc.AddFieldErrorAndResponseCodes(fieldName, appErrorCode);
             }
-            else if (!b_isEmpty)
+            else if (!isEmpty)
             {
                 // The pattern is compiled on every call. CultureInvariant only affects
                 // case-insensitive matching, which none of these patterns use.
@@ -1078,8 +1078,7 @@ namespace Landefen.PaymentsApi.Client.Util
             ValidateDateFormat(custAcct.GetStatementDate(), baseName + "statement_date", "5170", false, exception);
             // Address fields are named under baseName, for example "x.address.address_zip1".
             ValidateCustomerAccountAddress(custAcct.GetAddress(), baseName + "address.", exception);
-            String CField = baseName + "custom_fields.";
-            ValidateCustomFields(custAcct.GetCustomFields(), CField, exception);
+            ValidateCustomFields(custAcct.GetCustomFields(), baseName + "custom_fields.", exception);
         }
 
         /// <summary>

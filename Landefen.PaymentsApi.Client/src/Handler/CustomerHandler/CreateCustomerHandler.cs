@@ -95,12 +95,10 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
             
             String gender = customer.GetGender() != null ? EnumUtil.ToValue(customer.GetGender()) : null;
 
-            var request1 = new CreateCustomerRequest(customerAccountRequests, customer.GetComments(),
+            return new CreateCustomerRequest(customerAccountRequests, customer.GetComments(),
                 customer.GetCustomerReference(), customer.GetFirstName(), customer.GetLastName(), customer.GetMiddleName(), gender, 
                 customer.GetDateOfBirth(), customer.GetSsn(), customer.GetLocale(), customer.GetEmail(),
                 customer.GetHomePhone(), customer.GetWorkPhone(), customer.GetMobilePhone(), RequestWrapper.WrapAddress(customer.GetAddress()), customer.GetCustomFields());
-
-            return request1;
         }
 
         private void Validate(Customer customer)

@@ -99,13 +99,11 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
             // finished with it.
             status = customer.GetStatus().HasValue ? customer.GetStatus().ToValue() : null;
 
-            UpdateCustomerRequest updateReq = new UpdateCustomerRequest(customer.GetFirstName(), customer.GetLastName(),
+            return new UpdateCustomerRequest(customer.GetFirstName(), customer.GetLastName(),
                 customer.GetMiddleName(), gender, customer.GetDateOfBirth(), customer.GetSsn(), customer.GetLocale(),
                 customer.GetEmail(), customer.GetHomePhone(), customer.GetWorkPhone(), customer.GetMobilePhone(),
                 RequestWrapper.WrapAddress(customer.GetAddress()), customer.GetCustomFields(), status, 
                 custAcctRequestList, customer.GetComments());
-
-            return updateReq;
         }
 
         private void Validate(Customer customer)

@@ -90,11 +90,10 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
             // them.
             var acctHolderType = fundAcct.GetAccountHolderType().HasValue ? fundAcct.GetAccountHolderType().ToValue() : null;
             var acctSubType = fundAcct.GetAccountSubtype().HasValue ? fundAcct.GetAccountSubtype().ToValue() : null;
-            var fundingAccountBody = new AddFundingAccountRequest(fundAcct.GetAccountHolderName(), fundAcct.GetNickname(),
+            return new AddFundingAccountRequest(fundAcct.GetAccountHolderName(), fundAcct.GetNickname(),
                 RequestWrapper.WrapAddress(fundAcct.GetAddress()), fundAcct.GetAccountNumber(), fundAcct.GetAbaRoutingNumber(),
                 fundAcct.GetExpiryDate(), acctHolderType, fundAcct.GetCustomFields(), acctSubType, fundAcct.GetCardCvvNumber(),
                 fundAcct.GetComments());
-            return fundingAccountBody;
         }
 
         /// <summary>

@@ -85,12 +85,10 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
             String accountSubtype = fundAcct.GetAccountSubtype() != null ? EnumUtil.ToValue(fundAcct.GetAccountSubtype()) : null;
             String status = fundAcct.GetStatus() != null ? EnumUtil.ToValue(fundAcct.GetStatus()) : null;
 
-            var request = new UpdateFundingAccountRequest(fundAcct.GetAccountHolderName(), fundAcct.GetNickname(),
+            return new UpdateFundingAccountRequest(fundAcct.GetAccountHolderName(), fundAcct.GetNickname(),
             RequestWrapper.WrapAddress(fundAcct.GetAddress()), fundAcct.GetAccountNumber(),
             fundAcct.GetAbaRoutingNumber(), fundAcct.GetExpiryDate(), accountHolderType, fundAcct.GetCustomFields(), 
             accountSubtype, status, fundAcct.GetCardCvvNumber(),fundAcct.GetComments());
-
-            return request;
         }
         
         private void Validate(FundingAccount fundingAccount)

@@ -18,14 +18,14 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
         /// </summary>
         public Payment Process(Payment payment)
         {
-            log.Debug(mhg => mhg("Process method start "));
+            log.Debug(m => m("Process method start "));
             Validate(payment);
             return CallAPI(payment);
         }
 
         private Payment CallAPI(Payment payment)
         {
-            log.Debug(mhg => mhg("Call API Start "));
+            log.Debug(m => m("Call API Start "));
             Payment paymentResponse = null;
             
             // Masked before the try block so both catch branches can attach it; the payment may
@@ -47,7 +47,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
                     RequestWrapper.WrapXOPAYHeaders(payment.GetInvocationContext().GetAttributes()));
 
 
-                log.Info(mhg => mhg("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(apiResponse))));
+                log.Info(m => m("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(apiResponse))));
 
                 paymentResponse = ResponseWrapper.WrapPaymentResponse(payment, apiResponse);
             }
@@ -65,7 +65,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
                 // kept as the inner one.
                 throw new LandefenApiException(e.Message, requestBodyXOPAYLog,500, e);
             }
-            log.Debug(mhg => mhg("Call API End "));
+            log.Debug(m => m("Call API End "));
 
             return paymentResponse;
         }
@@ -99,18 +99,16 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
             }
             // A missing amount type is sent as null rather than calling ToValue on a null value.
             string  paymentAmountType = payment.GetPaymentAmountType() != null ? payment.GetPaymentAmountType().ToValue():null;
-            CreatePaymentRequest createPaymentRequest = new CreatePaymentRequest(payment.GetAmount(),
+            return new CreatePaymentRequest(payment.GetAmount(),
                     payment.GetCardCvvNumber(), payment.GetPaymentDate(),payment.GetPaymentRequestDate(), paymentAmountType,feeRequest,
                     customerMinimalRequest, fundingAccountMinimalRequest,customerAccountMinimalRequest,
                     payment.GetPaymentReference(),
                     payment.GetComments(), payment.GetCustomFields());
-
-            return createPaymentRequest;
         }
 
         private void Validate(Payment payment)
         {
-            log.Debug(mhg => mhg("Validate Start "));
+            log.Debug(m => m("Validate Start "));
 
             string reqBodylog = CommonUtil.MaskData(JsonConvert.SerializeObject(payment));
 
@@ -129,7 +127,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
 
             if (apiException.GetErrors().Count > 0)
                 throw apiException;
-            log.Debug(mhg => mhg("Validate End "));
+            log.Debug(m => m("Validate End "));
 
 
         }

@@ -78,11 +78,10 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
             }
             // The enum conversion runs only for a non-null amount type. A null type stays null.
             string paymentAmountType = payment.GetPaymentAmountType() == null ? null : EnumUtil.ToValue(payment.GetPaymentAmountType());
-            UpdatePaymentRequest body = new UpdatePaymentRequest(payment.GetComments(), payment.GetCustomFields(),
+            return new UpdatePaymentRequest(payment.GetComments(), payment.GetCustomFields(),
                 fee, payment.GetAmount(),
                 payment.GetCardCvvNumber(), payment.GetPaymentDate(),
                 payment.GetPaymentRequestDate(), paymentAmountType, fundAcnt);
-            return body;
         }
 
         private void Validate(Payment payment)

@@ -30,7 +30,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
         private PaymentSetup CallAPI(PaymentSetup paymentSetup)
         {
             log.Debug(m => m("Call API Start "));
-            PaymentSetup paymentResponseModel = null;
+            PaymentSetup paymentSetupResponse = null;
             String requestJson = CommonUtil.MaskData(JsonConvert.SerializeObject(paymentSetup));
             try
             {
@@ -49,7 +49,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
 
                 log.Info(m => m("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(response))));
 
-                paymentResponseModel = ResponseWrapper.WrapPaymentSetupResponse(paymentSetup, response);
+                paymentSetupResponse = ResponseWrapper.WrapPaymentSetupResponse(paymentSetup, response);
             }
             catch (ApiException e)
             {
@@ -63,7 +63,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
                 throw new LandefenApiException(e.Message, requestJson, 500, e);
             }
             log.Debug(m => m("Call API End "));
-            return paymentResponseModel;
+            return paymentSetupResponse;
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             // The order of the arguments must match the constructor of CreatePaymentSetupRequest.
             // Funding account comes before customer account here, unlike the order in which they
             // are built above.
-            CreatePaymentSetupRequest req = new CreatePaymentSetupRequest(
+            return new CreatePaymentSetupRequest(
                 paymentSetup.GetPaymentSetupReference(),
                 paymentScheduleType,
                 paymentSetup.GetAmount(),
@@ -118,19 +118,18 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
                 paymentSchedule,
                 paymentSetup.GetCustomFields(),
                 paymentSetup.GetComments());
-            return req;
         }
 
         /// <summary>
         /// Converts the model schedule into the service schedule. Enum fields that are not set
         /// become null strings.
         /// </summary>
-        private Swagger.Model.PaymentSchedule GetPaymentSchedule(Model.PaymentSetupModels.PaymentSchedule req)
+        private Swagger.Model.PaymentSchedule GetPaymentSchedule(Model.PaymentSetupModels.PaymentSchedule schedule)
         {
-            string recurring_type = req.GetPaymentRecurringType() != null ? req.GetPaymentRecurringType().ToValue() : null;
-            string amount_type = req.GetPaymentAmountType() != null ? req.GetPaymentAmountType().ToValue() : null;
+            string recurring_type = schedule.GetPaymentRecurringType() != null ? schedule.GetPaymentRecurringType().ToValue() : null;
+            string amount_type = schedule.GetPaymentAmountType() != null ? schedule.GetPaymentAmountType().ToValue() : null;
 
-            return new Swagger.Model.PaymentSchedule(recurring_type, req.GetPaymentRecurringCount(), amount_type, req.GetPaymentStartDate(), req.GetPaymentEndDate(), req.GetPaymentLimitAmount(), req.GetPaymentPlanId(), req.GetPaymentDeferDays());
+            return new Swagger.Model.PaymentSchedule(recurring_type, schedule.GetPaymentRecurringCount(), amount_type, schedule.GetPaymentStartDate(), schedule.GetPaymentEndDate(), schedule.GetPaymentLimitAmount(), schedule.GetPaymentPlanId(), schedule.GetPaymentDeferDays());
         }
 
         /// <summary>
@@ -214,13 +213,13 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
         {
             if (paymentSchld != null)
             {
-                string paymentSchedule = "payment_schedule.";
-                Util.ValidationUtil.ValidatePaymentRecurringCount(paymentSchld.GetPaymentRecurringCount(), paymentSchedule + "payment_recurring_count", "577", false, exception);
-                Util.ValidationUtil.ValidateDateFormat(paymentSchld.GetPaymentStartDate(), paymentSchedule + "payment_start_date", "464", false, exception);
-                Util.ValidationUtil.ValidateDateFormat(paymentSchld.GetPaymentEndDate(), paymentSchedule + "payment_end_date", "466", false, exception);
-                Util.ValidationUtil.ValidateAmount(paymentSchld.GetPaymentLimitAmount(), paymentSchedule + "payment_limit_amount", "1054", false, exception);
-                Util.ValidationUtil.ValidatePaymentPlanId(paymentSchld.GetPaymentPlanId(), paymentSchedule + "payment_plan_id", "675", false, exception);
-                Util.ValidationUtil.ValidatePaymentDeferDays(paymentSchld.GetPaymentDeferDays(), paymentSchedule + "payment_defer_days", "5414", false, exception);
+                string baseName = "payment_schedule.";
+                Util.ValidationUtil.ValidatePaymentRecurringCount(paymentSchld.GetPaymentRecurringCount(), baseName + "payment_recurring_count", "577", false, exception);
+                Util.ValidationUtil.ValidateDateFormat(paymentSchld.GetPaymentStartDate(), baseName + "payment_start_date", "464", false, exception);
+                Util.ValidationUtil.ValidateDateFormat(paymentSchld.GetPaymentEndDate(), baseName + "payment_end_date", "466", false, exception);
+                Util.ValidationUtil.ValidateAmount(paymentSchld.GetPaymentLimitAmount(), baseName + "payment_limit_amount", "1054", false, exception);
+                Util.ValidationUtil.ValidatePaymentPlanId(paymentSchld.GetPaymentPlanId(), baseName + "payment_plan_id", "675", false, exception);
+                Util.ValidationUtil.ValidatePaymentDeferDays(paymentSchld.GetPaymentDeferDays(), baseName + "payment_defer_days", "5414", false, exception);
             }
             else
             {

@@ -18,14 +18,14 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
         /// </summary>
         public PaymentSetup Process(PaymentSetup paymentSetup)
         {
-            log.Debug(mhg => mhg("Process method start "));
+            log.Debug(m => m("Process method start "));
             Validate(paymentSetup);
             return CallAPI(paymentSetup);
         }
 
         private PaymentSetup CallAPI(PaymentSetup paymentSetup)
         {
-            log.Debug(mhg => mhg("Call API Start "));
+            log.Debug(m => m("Call API Start "));
             PaymentSetup paymentSetupResponse = null;                  
             // The masked request body is built before the try block so that both catch branches
             // can attach it to the exception they throw.
@@ -50,7 +50,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
 
 
 
-                log.Info(mhg => mhg("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(apiResponse))));
+                log.Info(m => m("Server Response :: " + CommonUtil.MaskData(JsonConvert.SerializeObject(apiResponse))));
 
                 paymentSetupResponse = ResponseWrapper.WrapDeletePaymentSetupResponse(paymentSetup, apiResponse);
             }
@@ -70,15 +70,14 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
                 // parts, is reported as status 500 with the masked request body.
                 throw new LandefenApiException(e.Message, requestBodyXOPAYLog,500,e);
             }
-            log.Debug(mhg => mhg("Call API End "));
+            log.Debug(m => m("Call API End "));
 
             return paymentSetupResponse;
         }
 
         private DeletePaymentSetupRequest GetBody(PaymentSetup paymentSetup)
         {
-            DeletePaymentSetupRequest deletePaymentSetupRequest = new DeletePaymentSetupRequest(paymentSetup.GetComments());
-            return deletePaymentSetupRequest;
+            return new DeletePaymentSetupRequest(paymentSetup.GetComments());
         }
 
         /// <summary>
@@ -87,7 +86,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
         /// </summary>
         private void Validate(PaymentSetup paymentSetup)
         {
-            log.Debug(mhg => mhg("Validate Start "));
+            log.Debug(m => m("Validate Start "));
 
             string reqBodylog = CommonUtil.MaskData(JsonConvert.SerializeObject(paymentSetup));
 
@@ -113,7 +112,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             // The exception is created up front but thrown only when at least one error was added.
             if (apiException.GetErrors().Count > 0)
                 throw apiException;
-            log.Debug(mhg => mhg("Validate End "));
+            log.Debug(m => m("Validate End "));
 
 
         }

@@ -33,10 +33,9 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
         {
             log.Debug(m => m("Call API Start "));
             PaymentSetup result = null;
-            var request = JsonConvert.SerializeObject(paymentSetup);
             // Masked request JSON is captured before the call so either catch block can attach it
             // to the exception.
-            string jsonRequestData = CommonUtil.MaskData(request);
+            string jsonRequestData = CommonUtil.MaskData(JsonConvert.SerializeObject(paymentSetup));
             try
             {
 
@@ -77,29 +76,27 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
         {
             // Null sub-objects stay null in the body, so fields the caller did not set are not
             // sent.
-            FundingAccountMinimalRequest fundn = null;
-            PaymentScheduleMinimalRequest paymentSchmin = null;
+            FundingAccountMinimalRequest fundingAccount = null;
+            PaymentScheduleMinimalRequest paymentSchedule = null;
 
             if (paymentSetup.GetFundingAccount() != null)
             {
-                fundn = new FundingAccountMinimalRequest(paymentSetup.GetFundingAccount().GetId());
+                fundingAccount = new FundingAccountMinimalRequest(paymentSetup.GetFundingAccount().GetId());
             }
             if (paymentSetup.GetPaymentSchedule() != null)
             {
                 // Only the limit amount is copied from the schedule; any other schedule fields on
                 // the model are not included in the update body.
-                paymentSchmin = new PaymentScheduleMinimalRequest(paymentSetup.GetPaymentSchedule().GetPaymentLimitAmount());
+                paymentSchedule = new PaymentScheduleMinimalRequest(paymentSetup.GetPaymentSchedule().GetPaymentLimitAmount());
 
             }
-            UpdatePaymentSetupRequest paymentSetupReq = new UpdatePaymentSetupRequest(fundn, paymentSchmin, paymentSetup.GetComments());
-            return paymentSetupReq;
+            return new UpdatePaymentSetupRequest(fundingAccount, paymentSchedule, paymentSetup.GetComments());
         }
 
         private void Validate(PaymentSetup paymentSetup)
         {
             log.Debug(m => m("Validate Start "));
-            var request = JsonConvert.SerializeObject(paymentSetup);
-            string jsonRequestData = CommonUtil.MaskData(request);
+            string jsonRequestData = CommonUtil.MaskData(JsonConvert.SerializeObject(paymentSetup));
             LandefenApiException exception = new LandefenApiException("Client Side Validation Failure.", jsonRequestData);
             if (paymentSetup.GetPathParamData() != null)
             {
@@ -144,8 +141,8 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             {
                 // The prefix gives nested error names such as
                 // "payment_schedule.payment_limit_amount".
-                string field_name_prfix = "payment_schedule.";
-                ValidationUtil.ValidateAmount(paymentSchld.GetPaymentLimitAmount(), field_name_prfix + "payment_limit_amount", "1054", false, exception);
+                string baseName = "payment_schedule.";
+                ValidationUtil.ValidateAmount(paymentSchld.GetPaymentLimitAmount(), baseName + "payment_limit_amount", "1054", false, exception);
             }
         }
     }

@@ -164,7 +164,7 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerAccountModels
         ///     Finds a customer account based on input filter .
         /// </summary>
         /// <param name="filter">filter for finding accounts filter.<see cref="FilterData" /> for more info.</param>
-        public new CustomerAccounts FindBy(FilterData filter)
+        public CustomerAccounts FindBy(FilterData filter)
         {
             if (GetFormParamData() == null)
                 SetFormParamData(new FormParamData());
@@ -236,13 +236,13 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerAccountModels
 
         public bool MoveNext()
         {
-            var b = false;
+            var hasNext = false;
             // Paging is lazy: position moves first, and a new page is fetched only after every
             // loaded item has been used.
             position++;
             if (GetList() != null && position < GetList().Count)
             {
-                b = true;
+                hasNext = true;
             }
             else
             {
@@ -258,10 +258,10 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerAccountModels
                     SetToIndex(accounts.GetToIndex());
                     SetHasMoreResults(accounts.GetHasMoreResults());
                     // False when the fetched page came back empty.
-                    b = position < GetList().Count;
+                    hasNext = position < GetList().Count;
                 }
             }
-            return b;
+            return hasNext;
         }
 
         private void PopulateQueryInfo()

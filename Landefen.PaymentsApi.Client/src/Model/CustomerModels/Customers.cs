@@ -174,7 +174,7 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerModels
         ///     Finds a customer based on input filter .
         /// </summary>
         /// <param name="filter">filter for finding customer.<see cref="FilterData" /> for more info.</param>
-        public new Customers FindBy(FilterData filter)
+        public Customers FindBy(FilterData filter)
         {
             // Both parameter holders are created even when filter is null, so a later Get always
             // finds them.
@@ -248,13 +248,13 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerModels
         /// </summary>
         public bool MoveNext()
         {
-            var b = false;
+            var hasNext = false;
             // The step always comes first, so position may pass Count and then reads the first
             // newly added item if a page is fetched.
             position++;
             if (GetList() != null && position < GetList().Count)
             {
-                b = true;
+                hasNext = true;
             }
             else
             {
@@ -274,10 +274,10 @@ namespace Landefen.PaymentsApi.Client.Model.CustomerModels
                     SetToIndex(customers.GetToIndex());
                     SetHasMoreResults(customers.GetHasMoreResults());
                     // False when the fetched page held no items.
-                    b = position < GetList().Count;
+                    hasNext = position < GetList().Count;
                 }
             }
-            return b;
+            return hasNext;
         }
 
         private void PopulateQueryInfo()

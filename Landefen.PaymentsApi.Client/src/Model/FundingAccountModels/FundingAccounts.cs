@@ -292,11 +292,11 @@ namespace Landefen.PaymentsApi.Client.Model.FundingAccountModels
         /// </summary>
         public bool MoveNext()
         {
-            bool flag = false;
+            bool hasNext = false;
             position++;
             if (GetList() != null && position < GetList().Count)
             {
-                flag = true;
+                hasNext = true;
             }
             else if ("true".Equals(GetHasMoreResults()))
             {
@@ -310,9 +310,9 @@ namespace Landefen.PaymentsApi.Client.Model.FundingAccountModels
                 this.SetHasMoreResults(fundingAccounts.GetHasMoreResults());
 
                 // False when the fetched page is empty, so Current is never read past the end.
-                flag = position < GetList().Count;
+                hasNext = position < GetList().Count;
             }
-            return flag;
+            return hasNext;
         }
 
         private void PopulateQueryInfo()
@@ -342,7 +342,7 @@ namespace Landefen.PaymentsApi.Client.Model.FundingAccountModels
         /// Returns this same object rather than a fresh enumerator, rewound so each loop starts at
         /// the first item.
         /// </summary>
-        new public IEnumerator<FundingAccount> GetEnumerator()
+        public IEnumerator<FundingAccount> GetEnumerator()
         {
             Reset();
             return this;

@@ -410,9 +410,7 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentModels
             log.Debug(m => m($"Create Payment Start "));
             WithContext(invocationContext, invocationMode, apiEndPoint);
             CreatePaymentHandler handler = new CreatePaymentHandler();
-            // The handler's result is cast to Payment; an instance of any other type would throw
-            // here.
-            return (Payment)handler.Process(this);
+            return handler.Process(this);
         }
 
         public Payment Get(InvocationContext invocationContext, InvocationMode? invocationMode = null, string apiEndPoint = null)
@@ -420,7 +418,7 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentModels
             log.Debug(m => m($"Get Payment Start "));
             WithContext(invocationContext, invocationMode, apiEndPoint);
             GetPaymentHandler handler = new GetPaymentHandler();
-            return (Payment)handler.Process(this);
+            return handler.Process(this);
         }
 
         public Payment Update(InvocationContext invocationContext, InvocationMode? invocationMode = null, string apiEndPoint = null)
@@ -428,7 +426,7 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentModels
             log.Debug(m => m($"Update Payment Start "));
             WithContext(invocationContext, invocationMode, apiEndPoint);
             UpdatePaymentHandler handler = new UpdatePaymentHandler();
-            return (Payment)handler.Process(this);
+            return handler.Process(this);
         }
 
         public Payment Delete(InvocationContext invocationContext, InvocationMode? invocationMode = null, string apiEndPoint = null)
@@ -436,7 +434,7 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentModels
             log.Debug(m => m($"Delete Payment Start "));
             WithContext(invocationContext, invocationMode, apiEndPoint);
             DeletePaymentHandler handler = new DeletePaymentHandler();
-            return (Payment)handler.Process(this);
+            return handler.Process(this);
         }
     }
 }

@@ -121,14 +121,14 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentModels
             this.toIndex = toIndex;
         }
 
-        public Payments Add(Payment account = null)
+        public Payments Add(Payment payment = null)
         {
             if (null == list)
             {
                 list = new List<Payment>();
             }
 
-            list.Add(account);
+            list.Add(payment);
 
             return this;
         }
@@ -204,7 +204,7 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentModels
             log.Debug(m => m($"Get CustomerAccounts Start "));
             WithContext(invocationContext, invocationMode, apiEndPoint);
             RetrievePaymentsHandler handler = new RetrievePaymentsHandler();
-            return (Payments)handler.Process(this);
+            return handler.Process(this);
         }
 
 
@@ -255,13 +255,13 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentModels
                     PopulateQueryInfo();
                     // The new page is appended to the existing list, so earlier positions stay
                     // valid and the list grows with every page read.
-                    var customerAccounts = this.Get(GetInvocationContext(), GetInvocationMode(), GetApiEndPoint());
-                    GetList().AddRange(customerAccounts.GetList());
-                    this.SetQueryId(customerAccounts.GetQueryId());
+                    var payments = this.Get(GetInvocationContext(), GetInvocationMode(), GetApiEndPoint());
+                    GetList().AddRange(payments.GetList());
+                    this.SetQueryId(payments.GetQueryId());
                     // Only the end index moves forward here, because PopulateQueryInfo derives the
                     // next start from it.
-                    this.SetToIndex(customerAccounts.GetToIndex());
-                    this.SetHasMoreResults(customerAccounts.GetHasMoreResults());
+                    this.SetToIndex(payments.GetToIndex());
+                    this.SetHasMoreResults(payments.GetHasMoreResults());
                     // False when the fetched page added no items.
                     response = position < GetList().Count;
                 }
@@ -280,18 +280,18 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentModels
                 SetQueryParamData(new QueryParamData());
             }
 
-            QueryParamData qrpm = GetQueryParamData();
-            qrpm.SetQueryId(GetQueryId());
+            QueryParamData queryParam = GetQueryParamData();
+            queryParam.SetQueryId(GetQueryId());
 
             // For example, a ToIndex of "50" gives a next FromIndex of "51"; a null ToIndex gives
             // "1", while non-numeric text throws.
             int from = System.Convert.ToInt32(this.GetToIndex());
             from++;
 
-            qrpm.SetFromIndex("" + from);
-            qrpm.SetToIndex(null);
+            queryParam.SetFromIndex("" + from);
+            queryParam.SetToIndex(null);
 
-            SetQueryParamData(qrpm);
+            SetQueryParamData(queryParam);
         }
 
         public void Dispose()

@@ -505,8 +505,7 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentSetupModels
             WithContext(invocationContext, invocationMode, apiEndPoint);
             CreatePaymentSetupHandler createPs = new CreatePaymentSetupHandler();
             // The result comes from the handler; this instance was only the request.
-            PaymentSetup paay = createPs.Process(this);
-            return paay;
+            return createPs.Process(this);
         }
         /// <summary>
         /// Get PaymentSetup
@@ -522,8 +521,7 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentSetupModels
             // receives it. A setup built without an id carries null there.
             WithContext(invocationContext, invocationMode, apiEndPoint);
             GetPaymentSetupHandler getPaymentSetupHandler = new GetPaymentSetupHandler();
-            PaymentSetup paay = getPaymentSetupHandler.Process(this);
-            return paay;
+            return getPaymentSetupHandler.Process(this);
         }
         /// <summary>
         /// Update PaymentSetup
@@ -539,8 +537,7 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentSetupModels
             WithContext(invocationContext, invocationMode, apiEndPoint);
 
             UpdatePaymentSetupHandler updatePs = new UpdatePaymentSetupHandler();
-            PaymentSetup paay = updatePs.Process(this);
-            return paay;
+            return updatePs.Process(this);
         }
         /// <summary>
         /// Delete PaymentSetup
@@ -557,8 +554,7 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentSetupModels
             WithContext(invocationContext, invocationMode, apiEndPoint);
 
             DeletePaymentSetupHandler deletePs = new DeletePaymentSetupHandler();
-            PaymentSetup paay = deletePs.Process(this);
-            return paay;
+            return deletePs.Process(this);
         }
     }
 }

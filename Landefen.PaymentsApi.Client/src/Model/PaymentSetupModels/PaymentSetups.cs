@@ -121,14 +121,14 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentSetupModels
             this.toIndex = toIndex;
         }
 
-        public PaymentSetups Add(PaymentSetup account = null)
+        public PaymentSetups Add(PaymentSetup paymentSetup = null)
         {
             if (null == list)
             {
                 list = new List<PaymentSetup>();
             }
 
-            list.Add(account);
+            list.Add(paymentSetup);
 
             return this;
         }
@@ -204,7 +204,7 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentSetupModels
             log.Debug(m => m($"Get CustomerAccounts Start "));
             WithContext(invocationContext, invocationMode, apiEndPoint);
             RetrievePaymentSetupsHandler handler = new RetrievePaymentSetupsHandler();
-            return (PaymentSetups)handler.Process(this);
+            return handler.Process(this);
         }
 
 
@@ -262,13 +262,13 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentSetupModels
                     PopulateQueryInfo();
                     // The new page is appended rather than swapped in, so earlier items stay
                     // reachable by position and the list grows with every page read.
-                    var customerAccounts = this.Get(GetInvocationContext(), GetInvocationMode(), GetApiEndPoint());
-                    GetList().AddRange(customerAccounts.GetList());
-                    this.SetQueryId(customerAccounts.GetQueryId());
+                    var paymentSetups = this.Get(GetInvocationContext(), GetInvocationMode(), GetApiEndPoint());
+                    GetList().AddRange(paymentSetups.GetList());
+                    this.SetQueryId(paymentSetups.GetQueryId());
                     // Only the end index moves forward here, because PopulateQueryInfo derives the
                     // next start from it.
-                    this.SetToIndex(customerAccounts.GetToIndex());
-                    this.SetHasMoreResults(customerAccounts.GetHasMoreResults());
+                    this.SetToIndex(paymentSetups.GetToIndex());
+                    this.SetHasMoreResults(paymentSetups.GetHasMoreResults());
                     // False when the fetched page added no items.
                     response = position < GetList().Count;
                 }
@@ -287,18 +287,18 @@ namespace Landefen.PaymentsApi.Client.Model.PaymentSetupModels
                 SetQueryParamData(new QueryParamData());
             }
 
-            QueryParamData qrpm = GetQueryParamData();
-            qrpm.SetQueryId(GetQueryId());
+            QueryParamData queryParam = GetQueryParamData();
+            queryParam.SetQueryId(GetQueryId());
 
             // For example, a ToIndex of "25" gives a next FromIndex of "26"; a null ToIndex
             // converts to 0 and gives "1", while non-numeric text throws.
             int from = System.Convert.ToInt32(this.GetToIndex());
             from++;
 
-            qrpm.SetFromIndex("" + from);
-            qrpm.SetToIndex(null);
+            queryParam.SetFromIndex("" + from);
+            queryParam.SetToIndex(null);
 
-            SetQueryParamData(qrpm);
+            SetQueryParamData(queryParam);
         }
 
         public void Dispose()

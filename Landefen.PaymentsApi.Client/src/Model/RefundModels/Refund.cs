@@ -318,8 +318,7 @@ namespace Landefen.PaymentsApi.Client.Model.RefundModels
 
             CreateRefundHandler refundCreationHandler = new CreateRefundHandler();
             // The handler's result is what is returned; this instance is the request it was given.
-            Refund refund = refundCreationHandler.Process(this);
-            return refund;
+            return refundCreationHandler.Process(this);
         }
     }
 }
