@@ -4,6 +4,7 @@ using System.Linq;
 
 using Common.Logging;
 
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model;
 using Landefen.PaymentsApi.Client.Model.BaseModel;
@@ -503,13 +504,13 @@ namespace Landefen.PaymentsApi.Client.Util
             {
                 // Field names are prefixed with "address.", for example "address.address_city".
                 String addressBaseName = "address.";
-                ValidateAddressLine1(address.GetAddressLine1(), addressBaseName + "address_line1", "408", false, exception);
-                ValidateAddressLine2(address.GetAddressLine2(), addressBaseName + "address_line2", "409", false, exception);
-                ValidateCity(address.GetAddressCity(), addressBaseName + "address_city", "410", false, exception);
-                ValidateState(address.GetAddressState(), addressBaseName + "address_state", "411", false, exception);
-                ValidateCountry(address.GetAddressCountry(), addressBaseName + "address_country", "414", false, exception);
-                ValidateZip1(address.GetAddressZip1(), addressBaseName + "address_zip1", "412", false, exception);
-                ValidateZip2(address.GetAddressZip2(), addressBaseName + "address_zip2", "413", false, exception);
+                ValidateAddressLine1(address.GetAddressLine1(), addressBaseName + "address_line1", AppErrorCodes.CUSTOMER_ADDRESS_LINE1_INVALID, false, exception);
+                ValidateAddressLine2(address.GetAddressLine2(), addressBaseName + "address_line2", AppErrorCodes.CUSTOMER_ADDRESS_LINE2_INVALID, false, exception);
+                ValidateCity(address.GetAddressCity(), addressBaseName + "address_city", AppErrorCodes.CUSTOMER_ADDRESS_CITY_INVALID, false, exception);
+                ValidateState(address.GetAddressState(), addressBaseName + "address_state", AppErrorCodes.CUSTOMER_ADDRESS_STATE_INVALID, false, exception);
+                ValidateCountry(address.GetAddressCountry(), addressBaseName + "address_country", AppErrorCodes.CUSTOMER_ADDRESS_COUNTRY_INVALID, false, exception);
+                ValidateZip1(address.GetAddressZip1(), addressBaseName + "address_zip1", AppErrorCodes.CUSTOMER_ADDRESS_ZIP1_INVALID, false, exception);
+                ValidateZip2(address.GetAddressZip2(), addressBaseName + "address_zip2", AppErrorCodes.CUSTOMER_ADDRESS_ZIP2_INVALID, false, exception);
             }
         }
 
@@ -527,13 +528,13 @@ namespace Landefen.PaymentsApi.Client.Util
             // "x.address.address_city".
             if (address != null)
             {
-                ValidateAddressLine1(address.GetAddressLine1(), baseName + "address_line1", "5016", false, exception);
-                ValidateAddressLine2(address.GetAddressLine2(), baseName + "address_line2", "5017", false, exception);
-                ValidateCity(address.GetAddressCity(), baseName + "address_city", "5018", false, exception);
-                ValidateState(address.GetAddressState(), baseName + "address_state", "5019", false, exception);
-                ValidateCountry(address.GetAddressCountry(), baseName + "address_country", "5020", false, exception);
-                ValidateZip1(address.GetAddressZip1(), baseName + "address_zip1", "5021", false, exception);
-                ValidateZip2(address.GetAddressZip2(), baseName + "address_zip2", "5022", false, exception);
+                ValidateAddressLine1(address.GetAddressLine1(), baseName + "address_line1", AppErrorCodes.CUSTOMER_ACCOUNT_ADDRESS_LINE1_INVALID, false, exception);
+                ValidateAddressLine2(address.GetAddressLine2(), baseName + "address_line2", AppErrorCodes.CUSTOMER_ACCOUNT_ADDRESS_LINE2_INVALID, false, exception);
+                ValidateCity(address.GetAddressCity(), baseName + "address_city", AppErrorCodes.CUSTOMER_ACCOUNT_ADDRESS_CITY_INVALID, false, exception);
+                ValidateState(address.GetAddressState(), baseName + "address_state", AppErrorCodes.CUSTOMER_ACCOUNT_ADDRESS_STATE_INVALID, false, exception);
+                ValidateCountry(address.GetAddressCountry(), baseName + "address_country", AppErrorCodes.CUSTOMER_ACCOUNT_ADDRESS_COUNTRY_INVALID, false, exception);
+                ValidateZip1(address.GetAddressZip1(), baseName + "address_zip1", AppErrorCodes.CUSTOMER_ACCOUNT_ADDRESS_ZIP1_INVALID, false, exception);
+                ValidateZip2(address.GetAddressZip2(), baseName + "address_zip2", AppErrorCodes.CUSTOMER_ACCOUNT_ADDRESS_ZIP2_INVALID, false, exception);
             }
         }
 
@@ -551,13 +552,13 @@ namespace Landefen.PaymentsApi.Client.Util
             if (address != null)
             {
                 String baseName = "address.";
-                ValidateAddressLine1(address.GetAddressLine1(), baseName + "address_line1", "5031", false, exception);
-                ValidateAddressLine2(address.GetAddressLine2(), baseName + "address_line2", "5032", false, exception);
-                ValidateCity(address.GetAddressCity(), baseName + "address_city", "5033", false, exception);
-                ValidateState(address.GetAddressState(), baseName + "address_state", "5034", false, exception);
-                ValidateCountry(address.GetAddressCountry(), baseName + "address_country", "5035", false, exception);
-                ValidateFundZip1(address.GetAddressZip1(), baseName + "address_zip1", "5036", false, exception);
-                ValidateZip2(address.GetAddressZip2(), baseName + "address_zip2", "5037", false, exception);
+                ValidateAddressLine1(address.GetAddressLine1(), baseName + "address_line1", AppErrorCodes.FUNDING_ACCOUNT_ADDRESS_LINE1_INVALID, false, exception);
+                ValidateAddressLine2(address.GetAddressLine2(), baseName + "address_line2", AppErrorCodes.FUNDING_ACCOUNT_ADDRESS_LINE2_INVALID, false, exception);
+                ValidateCity(address.GetAddressCity(), baseName + "address_city", AppErrorCodes.FUNDING_ACCOUNT_ADDRESS_CITY_INVALID, false, exception);
+                ValidateState(address.GetAddressState(), baseName + "address_state", AppErrorCodes.FUNDING_ACCOUNT_ADDRESS_STATE_INVALID, false, exception);
+                ValidateCountry(address.GetAddressCountry(), baseName + "address_country", AppErrorCodes.FUNDING_ACCOUNT_ADDRESS_COUNTRY_INVALID, false, exception);
+                ValidateFundZip1(address.GetAddressZip1(), baseName + "address_zip1", AppErrorCodes.FUNDING_ACCOUNT_ADDRESS_ZIP1_INVALID, false, exception);
+                ValidateZip2(address.GetAddressZip2(), baseName + "address_zip2", AppErrorCodes.FUNDING_ACCOUNT_ADDRESS_ZIP2_INVALID, false, exception);
             }
         }
 
@@ -917,19 +918,19 @@ namespace Landefen.PaymentsApi.Client.Util
             {
                 // Every context field failure uses code 100, so only the field name tells them
                 // apart.
-                ValidateMandatoryField(invocContext.GetChannel(), "channel", "100", exception);
-                ValidateClientKey(invocContext.GetClientKey(), "client_key", "100", true, exception);
-                ValidateIdempotentRequestKey(invocContext.GetIdempotentRequestKey(), "idempotent_request_key", "100", true, exception);
-                ValidateRequestor(invocContext.GetRequestor(), "requestor", "100", true, exception);
+                ValidateMandatoryField(invocContext.GetChannel(), "channel", AppErrorCodes.CHANNEL_INVALID, exception);
+                ValidateClientKey(invocContext.GetClientKey(), "client_key", AppErrorCodes.CLIENT_KEY_INVALID, true, exception);
+                ValidateIdempotentRequestKey(invocContext.GetIdempotentRequestKey(), "idempotent_request_key", AppErrorCodes.IDEMPOTENT_REQUEST_KEY_INVALID, true, exception);
+                ValidateRequestor(invocContext.GetRequestor(), "requestor", AppErrorCodes.REQUESTOR_INVALID, true, exception);
                 // Product, channel and requestor type are only checked for presence; a non-string
                 // value passes whenever it is not null.
-                ValidateMandatoryField(invocContext.GetProduct(), "product", "100", exception);
-                ValidateMandatoryField(invocContext.GetRequestorType(), "requestor_type", "100", exception);
+                ValidateMandatoryField(invocContext.GetProduct(), "product", AppErrorCodes.PRODUCT_INVALID, exception);
+                ValidateMandatoryField(invocContext.GetRequestorType(), "requestor_type", AppErrorCodes.REQUESTOR_TYPE_INVALID, exception);
                 ValidateAttributes(invocContext.GetAttributes(), exception);
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("invocationContext", "100");
+                exception.AddFieldErrorAndResponseCodes("invocationContext", AppErrorCodes.ERROR_SEGMENT_MISSING);
             }
         }
 
@@ -951,14 +952,14 @@ namespace Landefen.PaymentsApi.Client.Util
                     // key itself is the empty part.
                     if (IsEmpty(attr.GetKey()))
                     {
-                        exception.AddFieldErrorAndResponseCodes("attributes." + attr.GetKey(), "100");
+                        exception.AddFieldErrorAndResponseCodes("attributes." + attr.GetKey(), AppErrorCodes.ATTRIBUTES_INVALID);
                     }
 
                     // A key and a value that are both empty give two errors for the same field
                     // name.
                     if (IsEmpty(attr.GetValue()))
                     {
-                        exception.AddFieldErrorAndResponseCodes("attributes." + attr.GetKey(), "100");
+                        exception.AddFieldErrorAndResponseCodes("attributes." + attr.GetKey(), AppErrorCodes.ATTRIBUTES_INVALID);
                     }
                 }
             }
@@ -1041,16 +1042,16 @@ namespace Landefen.PaymentsApi.Client.Util
         /// validation failures for the API request.</exception>
         public static void ValidateCustomerData(Customer customer, LandefenApiException exception)
         {
-            ValidateFirstName(customer.GetFirstName(), "first_name", "405", false, exception);
-            ValidateMiddleName(customer.GetMiddleName(), "middle_name", "407", false, exception);
-            ValidateDateFormat(customer.GetDateOfBirth(), "date_of_birth", "419", false, exception);
-            ValidateSsn(customer.GetSsn(), "ssn", "404", false, exception);
-            ValidateLocale(customer.GetLocale(), "locale", "443", false, exception);
-            ValidateEmail(customer.GetEmail(), "email", "418", false, exception);
-            ValidateHomePhone(customer.GetHomePhone(), "home_phone", "415", false, exception);
-            ValidateWorkPhone(customer.GetWorkPhone(), "work_phone", "417", false, exception);
-            ValidateMobilePhone(customer.GetMobilePhone(), "mobile_phone", "416", false, exception);
-            ValidateComments(customer.GetComments(), "comments", "5161", false, exception);
+            ValidateFirstName(customer.GetFirstName(), "first_name", AppErrorCodes.FIRST_NAME_INVALID, false, exception);
+            ValidateMiddleName(customer.GetMiddleName(), "middle_name", AppErrorCodes.MIDDLE_NAME_INVALID, false, exception);
+            ValidateDateFormat(customer.GetDateOfBirth(), "date_of_birth", AppErrorCodes.DATE_OF_BIRTH_INVALID, false, exception);
+            ValidateSsn(customer.GetSsn(), "ssn", AppErrorCodes.SSN_INVALID, false, exception);
+            ValidateLocale(customer.GetLocale(), "locale", AppErrorCodes.LOCALE_INVALID, false, exception);
+            ValidateEmail(customer.GetEmail(), "email", AppErrorCodes.EMAIL_INVALID, false, exception);
+            ValidateHomePhone(customer.GetHomePhone(), "home_phone", AppErrorCodes.HOME_PHONE_INVALID, false, exception);
+            ValidateWorkPhone(customer.GetWorkPhone(), "work_phone", AppErrorCodes.WORK_PHONE_INVALID, false, exception);
+            ValidateMobilePhone(customer.GetMobilePhone(), "mobile_phone", AppErrorCodes.MOBILE_PHONE_INVALID, false, exception);
+            ValidateComments(customer.GetComments(), "comments", AppErrorCodes.COMMENTS_INVALID, false, exception);
             ValidateCustomerAddress(customer.GetAddress(), exception);
             // Custom field names get the "custom_fields." prefix, for example
             // "custom_fields.tier".
@@ -1067,15 +1068,15 @@ namespace Landefen.PaymentsApi.Client.Util
         /// validation failures for the API request.</exception>
         public static void ValidateCustomerAccountData(CustomerAccount custAcct, String baseName, LandefenApiException exception)
         {
-            ValidateNickname(custAcct.GetNickname(), baseName + "nickname", "5008", false, exception);
-            ValidateCustomerAccountReference(custAcct.GetCustomerAccountReference(), baseName + "customer_account_reference", "5005", false, exception);
-            ValidateCustomerAccountNumber(custAcct.GetAccountNumber(), baseName + "account_number", "403", true, exception);
-            ValidateCustomerAccountBalance(custAcct.GetCurrentBalance(), baseName + "current_balance", "421", false, exception);
-            ValidateCustomerAccountBalance(custAcct.GetCurrentStatementBalance(), baseName + "current_statement_balance", "422", false, exception);
-            ValidateCustomerAccountBalance(custAcct.GetMinimumPaymentDue(), baseName + "minimum_payment_due", "423", false, exception);
-            ValidateCustomerAccountBalance(custAcct.GetPastAmountDue(), baseName + "past_amount_due", "5014", false, exception);
-            ValidateDateFormat(custAcct.GetPaymentDueDate(), baseName + "payment_due_date", "420", false, exception);
-            ValidateDateFormat(custAcct.GetStatementDate(), baseName + "statement_date", "5170", false, exception);
+            ValidateNickname(custAcct.GetNickname(), baseName + "nickname", AppErrorCodes.CUSTOMER_ACCOUNT_NICKNAME_INVALID, false, exception);
+            ValidateCustomerAccountReference(custAcct.GetCustomerAccountReference(), baseName + "customer_account_reference", AppErrorCodes.CUSTOMER_ACCOUNT_REFERENCE_INVALID, false, exception);
+            ValidateCustomerAccountNumber(custAcct.GetAccountNumber(), baseName + "account_number", AppErrorCodes.CUSTOMER_ACCOUNT_NUMBER_INVALID, true, exception);
+            ValidateCustomerAccountBalance(custAcct.GetCurrentBalance(), baseName + "current_balance", AppErrorCodes.CURRENT_BALANCE_INVALID, false, exception);
+            ValidateCustomerAccountBalance(custAcct.GetCurrentStatementBalance(), baseName + "current_statement_balance", AppErrorCodes.CURRENT_STATEMENT_BALANCE_INVALID, false, exception);
+            ValidateCustomerAccountBalance(custAcct.GetMinimumPaymentDue(), baseName + "minimum_payment_due", AppErrorCodes.MINIMUM_PAYMENT_DUE_INVALID, false, exception);
+            ValidateCustomerAccountBalance(custAcct.GetPastAmountDue(), baseName + "past_amount_due", AppErrorCodes.PAST_AMOUNT_DUE_INVALID, false, exception);
+            ValidateDateFormat(custAcct.GetPaymentDueDate(), baseName + "payment_due_date", AppErrorCodes.PAYMENT_DUE_DATE_INVALID, false, exception);
+            ValidateDateFormat(custAcct.GetStatementDate(), baseName + "statement_date", AppErrorCodes.STATEMENT_DATE_INVALID, false, exception);
             // Address fields are named under baseName, for example "x.address.address_zip1".
             ValidateCustomerAccountAddress(custAcct.GetAddress(), baseName + "address.", exception);
             ValidateCustomFields(custAcct.GetCustomFields(), baseName + "custom_fields.", exception);
@@ -1090,12 +1091,12 @@ namespace Landefen.PaymentsApi.Client.Util
         /// validation failures for the API request.</exception>
         public static void ValidateFundingAccountData(FundingAccount fundAcct, LandefenApiException exception)
         {
-            ValidateNickname(fundAcct.GetNickname(), "nickname", "5030", false, exception);
-            ValidateABARoutingNumber(fundAcct.GetAbaRoutingNumber(), "aba_routing_number", "754", false, exception);
-            ValidateExpiryDate(fundAcct.GetExpiryDate(), "expiry_date", "529", false, exception);
-            ValidateCardCvvNumber(fundAcct.GetCardCvvNumber(), "card_cvv_number", "539", false, exception);
+            ValidateNickname(fundAcct.GetNickname(), "nickname", AppErrorCodes.FUNDING_ACCOUNT_NICKNAME_INVALID, false, exception);
+            ValidateABARoutingNumber(fundAcct.GetAbaRoutingNumber(), "aba_routing_number", AppErrorCodes.ABA_ROUTING_NUMBER_INVALID, false, exception);
+            ValidateExpiryDate(fundAcct.GetExpiryDate(), "expiry_date", AppErrorCodes.EXPIRY_DATE_INVALID, false, exception);
+            ValidateCardCvvNumber(fundAcct.GetCardCvvNumber(), "card_cvv_number", AppErrorCodes.CARD_CVV_NUMBER_INVALID, false, exception);
             // Uses the same comments field name and code, 5161, as the customer.
-            ValidateComments(fundAcct.GetComments(), "comments", "5161", false, exception);
+            ValidateComments(fundAcct.GetComments(), "comments", AppErrorCodes.COMMENTS_INVALID, false, exception);
             ValidateFundingAccountAddress(fundAcct.GetAddress(), exception);
             ValidateCustomFields(fundAcct.GetCustomFields(), "custom_fields.", exception);
         }
@@ -1153,18 +1154,18 @@ namespace Landefen.PaymentsApi.Client.Util
                     // An empty or markup-like key gives code 3142 under baseName plus the key.
                     if (IsEmpty(entry.Key) || IsXSSText(entry.Key))
                     {
-                        exception.AddFieldErrorAndResponseCodes(baseName + entry.Key, "3142");
+                        exception.AddFieldErrorAndResponseCodes(baseName + entry.Key, AppErrorCodes.CUSTOM_FIELD_KEY_INVALID);
                     }
 
                     // Markup in the value gives 1052; otherwise a value longer than 64 characters
                     // gives 3160. A null value passes.
                     if (IsXSSText(entry.Value))
                     {
-                        exception.AddFieldErrorAndResponseCodes(baseName + entry.Key, "1052");
+                        exception.AddFieldErrorAndResponseCodes(baseName + entry.Key, AppErrorCodes.CUSTOM_FIELD_VALUE_INVALID);
                     }
                     else if (entry.Value != null && entry.Value.Length > 64)
                     {
-                        exception.AddFieldErrorAndResponseCodes(baseName + entry.Key, "3160");
+                        exception.AddFieldErrorAndResponseCodes(baseName + entry.Key, AppErrorCodes.CUSTOM_FIELD_VALUE_LENGTH_INVALID);
                     }
                 }
             }

@@ -1,5 +1,6 @@
 using System;
 using Common.Logging;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.CustomerAccountModels;
 using Landefen.PaymentsApi.Client.Swagger;
@@ -80,14 +81,14 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerAccountHandler
             {
                 // The true flag passed for the ids, unlike the optional form fields elsewhere,
                 // appears to mark them as required.
-                ValidationUtil.ValidateId(customerAccount.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, exception);
+                ValidationUtil.ValidateId(customerAccount.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, exception);
 
-                ValidationUtil.ValidateId(customerAccount.GetPathParamData().GetIdCustomerAccount(), "ID_CUSTOMER_ACCOUNT", "581", true, exception);
+                ValidationUtil.ValidateId(customerAccount.GetPathParamData().GetIdCustomerAccount(), "ID_CUSTOMER_ACCOUNT", AppErrorCodes.ID_CUSTOMER_ACCOUNT_INVALID, true, exception);
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER_ACCOUNT", "581");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER_ACCOUNT", AppErrorCodes.ID_CUSTOMER_ACCOUNT_INVALID);
             }
 
             ValidationUtil.ValidateInvocationContext(customerAccount.GetInvocationContext(), exception);

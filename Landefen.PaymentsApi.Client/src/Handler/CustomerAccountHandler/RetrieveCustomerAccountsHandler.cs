@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Common.Logging;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Enums;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.CustomerAccountModels;
@@ -129,29 +130,29 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerAccountHandler
             // calls need it.
             if (customerAccts.GetPathParamData() != null)
             {
-                ValidationUtil.ValidateId(customerAccts.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, exception);
+                ValidationUtil.ValidateId(customerAccts.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, exception);
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
             }
 
             if (customerAccts.GetFormParamData() != null)
             {
-                ValidationUtil.ValidateCustomerAccountNumber(customerAccts.GetFormParamData().GetCustomerAccountNumber(), "account_number", "5009", false, exception);
+                ValidationUtil.ValidateCustomerAccountNumber(customerAccts.GetFormParamData().GetCustomerAccountNumber(), "account_number", AppErrorCodes.FORM_PARAM_CUSTOMER_ACCOUNT_NUMBER_INVALID, false, exception);
             }
 
             // Query fields are checked even when a query id makes the paged call, since page size
             // and indexes go with it.
             if (customerAccts.GetQueryParamData() != null)
             {
-                ValidationUtil.ValidatePageSize(customerAccts.GetQueryParamData().GetPageSize(), "page_size", "770", false, exception);
+                ValidationUtil.ValidatePageSize(customerAccts.GetQueryParamData().GetPageSize(), "page_size", AppErrorCodes.PAGE_SIZE_INVALID, false, exception);
 
-                ValidationUtil.ValidateFromIndex(customerAccts.GetQueryParamData().GetFromIndex(), "from_index", "1013", false, exception);
+                ValidationUtil.ValidateFromIndex(customerAccts.GetQueryParamData().GetFromIndex(), "from_index", AppErrorCodes.FROM_INDEX_INVALID, false, exception);
 
-                ValidationUtil.ValidateToIndex(customerAccts.GetQueryParamData().GetToIndex(), "to_index", "1014", false, exception);
+                ValidationUtil.ValidateToIndex(customerAccts.GetQueryParamData().GetToIndex(), "to_index", AppErrorCodes.TO_INDEX_INVALID, false, exception);
 
-                ValidationUtil.ValidateQueryId(customerAccts.GetQueryParamData().GetQueryId(), "query_id", "769", false, exception);
+                ValidationUtil.ValidateQueryId(customerAccts.GetQueryParamData().GetQueryId(), "query_id", AppErrorCodes.QUERY_ID_INVALID, false, exception);
             }
 
             ValidationUtil.ValidateInvocationContext(customerAccts.GetInvocationContext(), exception);

@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.CustomerAccountModels;
 using Landefen.PaymentsApi.Client.Model.CustomerModels;
@@ -126,11 +127,11 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
         {
             ValidationUtil.ValidateCustomerData(customer, exception);
                            
-            ValidationUtil.ValidateCustomerReference(customer.GetCustomerReference(), "customer_reference", "5002", false, exception);
+            ValidationUtil.ValidateCustomerReference(customer.GetCustomerReference(), "customer_reference", AppErrorCodes.CUSTOMER_REFERENCE_INVALID, false, exception);
             
             // Last name is the only customer field here passed true, as the path ids are in the
             // other handlers.
-            ValidationUtil.ValidateLastName(customer.GetLastName(), "last_name", "406", true, exception);
+            ValidationUtil.ValidateLastName(customer.GetLastName(), "last_name", AppErrorCodes.LAST_NAME_INVALID, true, exception);
 
             ValidateCustomerAccounts(customer.GetCustomerAccounts(),exception);
         }
@@ -152,7 +153,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
                 }
             }
             else {
-                exception.AddFieldErrorAndResponseCodes("customer_accounts", "100");
+                exception.AddFieldErrorAndResponseCodes("customer_accounts", AppErrorCodes.ERROR_SEGMENT_MISSING);
             }
 
         }
@@ -161,7 +162,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
         {
             // The holder name is passed true for each customer account, whereas the funding
             // account update passes false.
-            ValidationUtil.ValidateAccountHolderName(custAcct.GetAccountHolderName(), baseName + "account_holder_name", "5007", true, exception);
+            ValidationUtil.ValidateAccountHolderName(custAcct.GetAccountHolderName(), baseName + "account_holder_name", AppErrorCodes.CUSTOMER_ACCOUNT_HOLDER_NAME_INVALID, true, exception);
             
             ValidationUtil.ValidateCustomerAccountData(custAcct, baseName, exception);
         }

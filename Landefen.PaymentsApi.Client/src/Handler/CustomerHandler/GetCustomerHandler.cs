@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.CustomerModels;
 using Landefen.PaymentsApi.Client.Swagger;
@@ -78,9 +79,9 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
             // A missing path object gives the same ID_CUSTOMER error and code 441 as a failed id
             // check.
             if (customer.GetPathParamData() != null)
-                ValidationUtil.ValidateId(customer.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, exception);
+                ValidationUtil.ValidateId(customer.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, exception);
             else
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
 
             ValidationUtil.ValidateInvocationContext(customer.GetInvocationContext(), exception);
 

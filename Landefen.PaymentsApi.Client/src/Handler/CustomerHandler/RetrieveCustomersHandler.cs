@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Common.Logging;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Enums;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.CustomerModels;
@@ -145,24 +146,24 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
             // against the true passed for path ids.
             if (customers.GetFormParamData() != null)
             {
-                ValidationUtil.ValidateCustomerReference(customers.GetFormParamData().GetCustomerReference(), "customer_reference", "5002", false, exception);
+                ValidationUtil.ValidateCustomerReference(customers.GetFormParamData().GetCustomerReference(), "customer_reference", AppErrorCodes.CUSTOMER_REFERENCE_INVALID, false, exception);
 
-                ValidationUtil.ValidateCustomerAccountNumber(customers.GetFormParamData().GetCustomerAccountNumber(), "account_number", "5009", false, exception);
+                ValidationUtil.ValidateCustomerAccountNumber(customers.GetFormParamData().GetCustomerAccountNumber(), "account_number", AppErrorCodes.FORM_PARAM_CUSTOMER_ACCOUNT_NUMBER_INVALID, false, exception);
 
-                ValidationUtil.ValidateEmail(customers.GetFormParamData().GetEmail(), "email", "418", false, exception);
+                ValidationUtil.ValidateEmail(customers.GetFormParamData().GetEmail(), "email", AppErrorCodes.EMAIL_INVALID, false, exception);
 
-                ValidationUtil.ValidateSsn(customers.GetFormParamData().GetSsn(), "ssn", "404", false, exception);
+                ValidationUtil.ValidateSsn(customers.GetFormParamData().GetSsn(), "ssn", AppErrorCodes.SSN_INVALID, false, exception);
             }
 
             if (customers.GetQueryParamData() != null)
             {
-                ValidationUtil.ValidatePageSize(customers.GetQueryParamData().GetPageSize(), "page_size", "770", false, exception);
+                ValidationUtil.ValidatePageSize(customers.GetQueryParamData().GetPageSize(), "page_size", AppErrorCodes.PAGE_SIZE_INVALID, false, exception);
 
-                ValidationUtil.ValidateFromIndex(customers.GetQueryParamData().GetFromIndex(), "from_index", "1013", false, exception);
+                ValidationUtil.ValidateFromIndex(customers.GetQueryParamData().GetFromIndex(), "from_index", AppErrorCodes.FROM_INDEX_INVALID, false, exception);
 
-                ValidationUtil.ValidateToIndex(customers.GetQueryParamData().GetToIndex(), "to_index", "1014", false, exception);
+                ValidationUtil.ValidateToIndex(customers.GetQueryParamData().GetToIndex(), "to_index", AppErrorCodes.TO_INDEX_INVALID, false, exception);
 
-                ValidationUtil.ValidateQueryId(customers.GetQueryParamData().GetQueryId(), "query_id", "769", false, exception);
+                ValidationUtil.ValidateQueryId(customers.GetQueryParamData().GetQueryId(), "query_id", AppErrorCodes.QUERY_ID_INVALID, false, exception);
             }
 
             // The invocation context is checked on every request, whether or not form or query

@@ -1,5 +1,6 @@
 using System;
 using Common.Logging;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Enums;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.CustomerAccountModels;
@@ -116,9 +117,9 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
 
             // A missing path block is recorded as the same error code as an invalid customer id.
             if (customer.GetPathParamData() != null)
-                ValidationUtil.ValidateId(customer.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, exception);
+                ValidationUtil.ValidateId(customer.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, exception);
             else
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
 
             ValidateCustomer(customer, exception);
 
@@ -140,7 +141,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
         {
             ValidationUtil.ValidateCustomerData(customer, exception);
 
-            ValidationUtil.ValidateLastName(customer.GetLastName(), "last_name", "406", false, exception);
+            ValidationUtil.ValidateLastName(customer.GetLastName(), "last_name", AppErrorCodes.LAST_NAME_INVALID, false, exception);
 
             ValidateCustomerAccounts(customer.GetCustomerAccounts(), exception);
         }
@@ -163,7 +164,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
 
         private void ValidateCustomerAccount(CustomerAccount custAcct, string baseName, LandefenApiException exception)
         {
-            ValidationUtil.ValidateAccountHolderName(custAcct.GetAccountHolderName(), baseName + "account_holder_name", "5007", false, exception);
+            ValidationUtil.ValidateAccountHolderName(custAcct.GetAccountHolderName(), baseName + "account_holder_name", AppErrorCodes.CUSTOMER_ACCOUNT_HOLDER_NAME_INVALID, false, exception);
 
             ValidationUtil.ValidateCustomerAccountData(custAcct, baseName, exception);
         }

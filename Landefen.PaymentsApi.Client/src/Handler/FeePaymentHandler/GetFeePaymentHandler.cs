@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.FeePaymentModels;
 using Landefen.PaymentsApi.Client.Swagger;
@@ -79,13 +80,13 @@ namespace Landefen.PaymentsApi.Client.Handler.FeePaymentHandler
 
             if (feePayment.GetPathParamData() != null)
             {
-                ValidationUtil.ValidateId(feePayment.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, exception);
-                ValidationUtil.ValidateId(feePayment.GetPathParamData().GetIdFee(), "ID_FEE", "575", true, exception);
+                ValidationUtil.ValidateId(feePayment.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, exception);
+                ValidationUtil.ValidateId(feePayment.GetPathParamData().GetIdFee(), "ID_FEE", AppErrorCodes.ID_FEE_INVALID, true, exception);
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
-                exception.AddFieldErrorAndResponseCodes("ID_FEE", "575");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
+                exception.AddFieldErrorAndResponseCodes("ID_FEE", AppErrorCodes.ID_FEE_INVALID);
             }
 
             ValidationUtil.ValidateInvocationContext(feePayment.GetInvocationContext(), exception);

@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model;
 using Landefen.PaymentsApi.Client.Model.FundingAccountModels;
@@ -108,14 +109,14 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
             var exception = new LandefenApiException("Client Side Validation Failure.", maskReq);
             if (fundingAccount.GetPathParamData() != null)
             {
-                ValidationUtil.ValidateId(fundingAccount.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441",
+                ValidationUtil.ValidateId(fundingAccount.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID,
                     true, exception);
             }
             else
             {
                 // With no path data the customer id counts as missing, and nothing is
                 // dereferenced.
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
             }
             ValidateFundingAccount(fundingAccount, exception);
             ValidationUtil.ValidateInvocationContext(fundingAccount.GetInvocationContext(), exception);
@@ -135,9 +136,9 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
         private void ValidateFundingAccount(FundingAccount fundAcct, LandefenApiException exception)
         {
             ValidationUtil.ValidateAccountHolderName(fundAcct.GetAccountHolderName(), "account_holder_name",
-                "5024", true, exception);
+                AppErrorCodes.FUNDING_ACCOUNT_HOLDER_NAME_INVALID, true, exception);
             ValidationUtil.ValidateFundingAccountNumber(fundAcct.GetAccountNumber(), "account_number",
-                "750", true, exception);
+                AppErrorCodes.FUNDING_ACCOUNT_NUMBER_INVALID, true, exception);
             ValidationUtil.ValidateFundingAccountData(fundAcct, exception);
         }
 

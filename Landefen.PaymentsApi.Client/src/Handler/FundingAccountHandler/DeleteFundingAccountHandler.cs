@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model;
 using Landefen.PaymentsApi.Client.Model.FundingAccountModels;
@@ -96,15 +97,15 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
             var exception = new LandefenApiException("Client Side Validation Failure.", maskReq);
             if (fundingAccount.GetPathParamData() != null)
             {
-                ValidationUtil.ValidateId(fundingAccount.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441",
+                ValidationUtil.ValidateId(fundingAccount.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID,
                     true, exception);
                 ValidationUtil.ValidateId(fundingAccount.GetPathParamData().GetIdFundingAccount(), "ID_FUNDING_ACCOUNT",
-                    "582", true, exception);
+                    AppErrorCodes.ID_FUNDING_ACCOUNT_INVALID, true, exception);
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
-                exception.AddFieldErrorAndResponseCodes("ID_FUNDING_ACCOUNT", "582");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
+                exception.AddFieldErrorAndResponseCodes("ID_FUNDING_ACCOUNT", AppErrorCodes.ID_FUNDING_ACCOUNT_INVALID);
             }
             ValidationUtil.ValidateInvocationContext(fundingAccount.GetInvocationContext(), exception);
             if (exception.GetErrors().Count > 0)

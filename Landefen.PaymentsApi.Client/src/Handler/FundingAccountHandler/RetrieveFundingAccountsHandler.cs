@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Enums;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model;
@@ -165,31 +166,31 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
             if (fundAccts.GetFormParamData() != null)
             {
                 ValidationUtil.ValidateFundingAccountNumber(fundAccts.GetFormParamData().GetFundingAccountNumber(), "account_number",
-                    "5042", false, exception);
+                    AppErrorCodes.FORM_PARAM_FUNDING_ACCOUNT_NUMBER_INVALID, false, exception);
                 ValidationUtil.ValidateABARoutingNumber(fundAccts.GetFormParamData().GetAbaRoutingNumber(), "aba_routing_number",
-                    "5043", false, exception);
+                    AppErrorCodes.FORM_PARAM_FUNDING_ACCOUNT_ABA_ROUTING_NUMBER_INVALID, false, exception);
             }
             if (fundAccts.GetPathParamData() != null)
             {
-                ValidationUtil.ValidateId(fundAccts.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441",
+                ValidationUtil.ValidateId(fundAccts.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID,
                     true, exception);
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
             }
             // The paging fields are all optional, and the query id itself is only checked for
             // format.
             if (fundAccts.GetQueryParamData() != null)
             {
                 ValidationUtil.ValidatePageSize(fundAccts.GetQueryParamData().GetPageSize(), "page_size",
-                    "770", false, exception);
+                    AppErrorCodes.PAGE_SIZE_INVALID, false, exception);
                 ValidationUtil.ValidateFromIndex(fundAccts.GetQueryParamData().GetFromIndex(), "from_index",
-                    "1013", false, exception);
+                    AppErrorCodes.FROM_INDEX_INVALID, false, exception);
                 ValidationUtil.ValidateToIndex(fundAccts.GetQueryParamData().GetToIndex(), "to_index",
-                    "1014", false, exception);
+                    AppErrorCodes.TO_INDEX_INVALID, false, exception);
                 ValidationUtil.ValidateQueryId(fundAccts.GetQueryParamData().GetQueryId(), "query_id",
-                    "769", false, exception);
+                    AppErrorCodes.QUERY_ID_INVALID, false, exception);
 
             }
             ValidationUtil.ValidateInvocationContext(fundAccts.GetInvocationContext(), exception);

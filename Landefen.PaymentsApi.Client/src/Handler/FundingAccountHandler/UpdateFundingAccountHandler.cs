@@ -1,3 +1,4 @@
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Model.FundingAccountModels;
 using System;
 using Common.Logging;
@@ -102,14 +103,14 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
 
             if (fundingAccount.GetPathParamData() != null)
             {
-                ValidationUtil.ValidateId(fundingAccount.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, exception);
-                ValidationUtil.ValidateId(fundingAccount.GetPathParamData().GetIdFundingAccount(), "ID_FUNDING_ACCOUNT", "582", true, exception);
+                ValidationUtil.ValidateId(fundingAccount.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, exception);
+                ValidationUtil.ValidateId(fundingAccount.GetPathParamData().GetIdFundingAccount(), "ID_FUNDING_ACCOUNT", AppErrorCodes.ID_FUNDING_ACCOUNT_INVALID, true, exception);
 
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
-                exception.AddFieldErrorAndResponseCodes("ID_FUNDING_ACCOUNT", "582");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
+                exception.AddFieldErrorAndResponseCodes("ID_FUNDING_ACCOUNT", AppErrorCodes.ID_FUNDING_ACCOUNT_INVALID);
             }
 
             ValidateFundAccount(fundingAccount, exception);
@@ -130,9 +131,9 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
         {
             // Account holder name and account number are passed false, unlike the required path
             // ids, which are passed true.
-            ValidationUtil.ValidateAccountHolderName(fundAcct.GetAccountHolderName(), "account_holder_name", "5024", false, exception);
+            ValidationUtil.ValidateAccountHolderName(fundAcct.GetAccountHolderName(), "account_holder_name", AppErrorCodes.FUNDING_ACCOUNT_HOLDER_NAME_INVALID, false, exception);
           
-            ValidationUtil.ValidateFundingAccountNumber(fundAcct.GetAccountNumber(), "account_number", "750", false, exception);
+            ValidationUtil.ValidateFundingAccountNumber(fundAcct.GetAccountNumber(), "account_number", AppErrorCodes.FUNDING_ACCOUNT_NUMBER_INVALID, false, exception);
          
             ValidationUtil.ValidateFundingAccountData(fundAcct, exception);
         }

@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.PaymentModels;
 using Landefen.PaymentsApi.Client.Swagger;
@@ -117,9 +118,9 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
             // Missing path data still records the customer id error, so validation continues and
             // every error is collected.
             if (payment.GetPathParamData() != null)
-                ValidationUtil.ValidateId(payment.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, apiException);
+                ValidationUtil.ValidateId(payment.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, apiException);
             else
-                apiException.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
+                apiException.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
 
             ValidatePayment(payment, apiException);
 
@@ -138,23 +139,23 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
         /// </summary>
         private void ValidatePayment(Payment payment, LandefenApiException exception)
         {
-            ValidationUtil.ValidateAmount(payment.GetAmount(), "amount", "459", false, exception);
-            ValidationUtil.ValidateCardCvvNumber(payment.GetCardCvvNumber(), "card_cvv_number", "5100", false, exception);
-            ValidationUtil.ValidateDateFormat(payment.GetPaymentDate(), "payment_date", "457", false, exception);
-            ValidationUtil.ValidateDateFormat(payment.GetPaymentRequestDate(), "payment_request_date", "5413", false, exception);
+            ValidationUtil.ValidateAmount(payment.GetAmount(), "amount", AppErrorCodes.AMOUNT_INVALID, false, exception);
+            ValidationUtil.ValidateCardCvvNumber(payment.GetCardCvvNumber(), "card_cvv_number", AppErrorCodes.PAYMENT_CARD_CVV_NUMBER_INVALID, false, exception);
+            ValidationUtil.ValidateDateFormat(payment.GetPaymentDate(), "payment_date", AppErrorCodes.PAYMENT_DATE_INVALID, false, exception);
+            ValidationUtil.ValidateDateFormat(payment.GetPaymentRequestDate(), "payment_request_date", AppErrorCodes.PAYMENT_REQUEST_DATE_INVALID, false, exception);
 
             // Fee is optional; its amount is checked only when a fee object is given.
             if (payment.GetFee()!=null)
             {
-                ValidationUtil.ValidateAmount(payment.GetFee().GetFeeAmount(), "fee.fee_amount", "5039", false, exception);
+                ValidationUtil.ValidateAmount(payment.GetFee().GetFeeAmount(), "fee.fee_amount", AppErrorCodes.FEE_AMOUNT_INVALID, false, exception);
             }
             if (payment.GetCustomer()!=null)
             {
-                ValidationUtil.ValidateId(payment.GetCustomer().GetId(), "customer.id", "759", true, exception);
+                ValidationUtil.ValidateId(payment.GetCustomer().GetId(), "customer.id", AppErrorCodes.CUSTOMER_ID_INVALID, true, exception);
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("customer", "100");
+                exception.AddFieldErrorAndResponseCodes("customer", AppErrorCodes.ERROR_SEGMENT_MISSING);
             }
             if (payment.GetCustomerAccount() != null)
             {
@@ -162,20 +163,20 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("customer_account", "100");
+                exception.AddFieldErrorAndResponseCodes("customer_account", AppErrorCodes.ERROR_SEGMENT_MISSING);
             }
 
             if (payment.GetFundingAccount()!=null)
             {
-                ValidationUtil.ValidateId(payment.GetFundingAccount().GetId(), "funding_account.id", "5023", true, exception);
+                ValidationUtil.ValidateId(payment.GetFundingAccount().GetId(), "funding_account.id", AppErrorCodes.FUNDING_ACCOUNT_ID_INVALID, true, exception);
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("funding_account", "100");
+                exception.AddFieldErrorAndResponseCodes("funding_account", AppErrorCodes.ERROR_SEGMENT_MISSING);
             }
 
-            ValidationUtil.ValidateComments(payment.GetComments(), "comments", "5161", false, exception);
-            ValidationUtil.ValidatePaymentReference(payment.GetPaymentReference(), "payment_reference", "574", false, exception);
+            ValidationUtil.ValidateComments(payment.GetComments(), "comments", AppErrorCodes.COMMENTS_INVALID, false, exception);
+            ValidationUtil.ValidatePaymentReference(payment.GetPaymentReference(), "payment_reference", AppErrorCodes.PAYMENT_REFERENCE_INVALID, false, exception);
             // The prefix ends in a dot, so errors for each entry are reported under custom_fields.
             // followed by the entry.
             ValidationUtil.ValidateCustomFields(payment.GetCustomFields(), "custom_fields.", exception);

@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.PaymentModels;
 using Landefen.PaymentsApi.Client.Swagger;
@@ -80,14 +81,14 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
             // were blank, instead of stopping at the first one.
             if (payment.GetPathParamData() != null)
             {
-                ValidationUtil.ValidateId(payment.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, exception);
-                ValidationUtil.ValidateId(payment.GetPathParamData().GetIdPayment(), "ID_PAYMENT", "575", true, exception);
+                ValidationUtil.ValidateId(payment.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, exception);
+                ValidationUtil.ValidateId(payment.GetPathParamData().GetIdPayment(), "ID_PAYMENT", AppErrorCodes.ID_PAYMENT_INVALID, true, exception);
 
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
-                exception.AddFieldErrorAndResponseCodes("ID_PAYMENT", "575");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
+                exception.AddFieldErrorAndResponseCodes("ID_PAYMENT", AppErrorCodes.ID_PAYMENT_INVALID);
 
             }
 

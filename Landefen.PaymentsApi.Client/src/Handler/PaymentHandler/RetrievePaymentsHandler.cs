@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Enums;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.PaymentModels;
@@ -126,16 +127,16 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
 
                 // Field names here are lower-case, unlike the upper-case names in the
                 // single-payment handlers.
-                ValidationUtil.ValidateId(payments.GetQueryParamData().GetIdCustomer(), "id_customer", "441", false, exception);
-                ValidationUtil.ValidateId(payments.GetQueryParamData().GetIdCustomerAccount(), "id_customer_account", "581", false, exception);
-                ValidationUtil.ValidateId(payments.GetQueryParamData().GetIdFundingAccount(), "id_funding_account", "582", false, exception);
-                ValidationUtil.ValidateConfirmationNumber(payments.GetQueryParamData().GetConfirmationNumber(), "confirmation_number", "583", false, exception);
-                ValidationUtil.ValidateDateFormat(payments.GetQueryParamData().GetFromDate(), "from_date", "584", false, exception);
-                ValidationUtil.ValidateDateFormat(payments.GetQueryParamData().GetToDate(), "to_date", "585", false, exception);
-                ValidationUtil.ValidatePageSize(payments.GetQueryParamData().GetPageSize(), "page_size", "770", false, exception);
-                ValidationUtil.ValidateFromIndex(payments.GetQueryParamData().GetFromIndex(), "from_index", "1013", false, exception);
-                ValidationUtil.ValidateToIndex(payments.GetQueryParamData().GetToIndex(), "to_index", "1014", false, exception);
-                ValidationUtil.ValidateQueryId(payments.GetQueryParamData().GetQueryId(), "query_id", "769", false, exception);
+                ValidationUtil.ValidateId(payments.GetQueryParamData().GetIdCustomer(), "id_customer", AppErrorCodes.ID_CUSTOMER_INVALID, false, exception);
+                ValidationUtil.ValidateId(payments.GetQueryParamData().GetIdCustomerAccount(), "id_customer_account", AppErrorCodes.ID_CUSTOMER_ACCOUNT_INVALID, false, exception);
+                ValidationUtil.ValidateId(payments.GetQueryParamData().GetIdFundingAccount(), "id_funding_account", AppErrorCodes.ID_FUNDING_ACCOUNT_INVALID, false, exception);
+                ValidationUtil.ValidateConfirmationNumber(payments.GetQueryParamData().GetConfirmationNumber(), "confirmation_number", AppErrorCodes.PAYMENT_CONFIRMATION_NUMBER_INVALID, false, exception);
+                ValidationUtil.ValidateDateFormat(payments.GetQueryParamData().GetFromDate(), "from_date", AppErrorCodes.PAYMENT_FROM_DATE_INVALID, false, exception);
+                ValidationUtil.ValidateDateFormat(payments.GetQueryParamData().GetToDate(), "to_date", AppErrorCodes.PAYMENT_TO_DATE_INVALID, false, exception);
+                ValidationUtil.ValidatePageSize(payments.GetQueryParamData().GetPageSize(), "page_size", AppErrorCodes.PAGE_SIZE_INVALID, false, exception);
+                ValidationUtil.ValidateFromIndex(payments.GetQueryParamData().GetFromIndex(), "from_index", AppErrorCodes.FROM_INDEX_INVALID, false, exception);
+                ValidationUtil.ValidateToIndex(payments.GetQueryParamData().GetToIndex(), "to_index", AppErrorCodes.TO_INDEX_INVALID, false, exception);
+                ValidationUtil.ValidateQueryId(payments.GetQueryParamData().GetQueryId(), "query_id", AppErrorCodes.QUERY_ID_INVALID, false, exception);
             }
             // The invocation context is checked even when there is no query data.
             ValidationUtil.ValidateInvocationContext(payments.GetInvocationContext(), exception);

@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.PaymentModels;
 using Landefen.PaymentsApi.Client.Swagger;
@@ -91,14 +92,14 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
             var exception = new LandefenApiException("Client Side Validation Failure.", requestString);
             if (payment.GetPathParamData() != null)
             {
-                ValidationUtil.ValidateId(payment.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, exception);
-                ValidationUtil.ValidateId(payment.GetPathParamData().GetIdPayment(), "ID_PAYMENT", "575", true, exception);
+                ValidationUtil.ValidateId(payment.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, exception);
+                ValidationUtil.ValidateId(payment.GetPathParamData().GetIdPayment(), "ID_PAYMENT", AppErrorCodes.ID_PAYMENT_INVALID, true, exception);
 
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
-                exception.AddFieldErrorAndResponseCodes("ID_PAYMENT", "575");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
+                exception.AddFieldErrorAndResponseCodes("ID_PAYMENT", AppErrorCodes.ID_PAYMENT_INVALID);
 
             }
 
@@ -122,22 +123,22 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
         /// </summary>
         public void ValidatePayment(Payment payment, LandefenApiException exception)
         {
-            ValidationUtil.ValidateAmount(payment.GetAmount(), "amount", "459", false, exception);
-            ValidationUtil.ValidateCardCvvNumber(payment.GetCardCvvNumber(), "card_cvv_number", "5100", false, exception);
-            ValidationUtil.ValidateDateFormat(payment.GetPaymentDate(), "payment_date", "457", false, exception);
-            ValidationUtil.ValidateDateFormat(payment.GetPaymentRequestDate(), "payment_request_date", "5413", false, exception);
+            ValidationUtil.ValidateAmount(payment.GetAmount(), "amount", AppErrorCodes.AMOUNT_INVALID, false, exception);
+            ValidationUtil.ValidateCardCvvNumber(payment.GetCardCvvNumber(), "card_cvv_number", AppErrorCodes.PAYMENT_CARD_CVV_NUMBER_INVALID, false, exception);
+            ValidationUtil.ValidateDateFormat(payment.GetPaymentDate(), "payment_date", AppErrorCodes.PAYMENT_DATE_INVALID, false, exception);
+            ValidationUtil.ValidateDateFormat(payment.GetPaymentRequestDate(), "payment_request_date", AppErrorCodes.PAYMENT_REQUEST_DATE_INVALID, false, exception);
             // Nested fields are checked only when their parent object exists. Their names use
             // dotted paths such as "fee.fee_amount".
             if (payment.GetFee() != null)
             {
-                ValidationUtil.ValidateAmount(payment.GetFee().GetFeeAmount(), "fee.fee_amount", "5039", false, exception);
+                ValidationUtil.ValidateAmount(payment.GetFee().GetFeeAmount(), "fee.fee_amount", AppErrorCodes.FEE_AMOUNT_INVALID, false, exception);
             }
             if (payment.GetFundingAccount() != null)
             {
-                ValidationUtil.ValidateId(payment.GetFundingAccount().GetId(), "funding_account.id", "5023", false, exception);
+                ValidationUtil.ValidateId(payment.GetFundingAccount().GetId(), "funding_account.id", AppErrorCodes.FUNDING_ACCOUNT_ID_INVALID, false, exception);
 
             }
-            ValidationUtil.ValidateComments(payment.GetComments(), "comments", "5161", false, exception);
+            ValidationUtil.ValidateComments(payment.GetComments(), "comments", AppErrorCodes.COMMENTS_INVALID, false, exception);
             // Custom field errors take "custom_fields." as a prefix, with no fixed response code
             // passed here.
             ValidationUtil.ValidateCustomFields(payment.GetCustomFields(), "custom_fields.", exception);

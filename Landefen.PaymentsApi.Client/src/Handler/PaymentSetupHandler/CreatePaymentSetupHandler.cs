@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.PaymentSetupModels;
 using Landefen.PaymentsApi.Client.Swagger;
@@ -145,10 +146,10 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             //Path Param Data validation
             if (paymentSetup.GetPathParamData() != null)
             {
-                Util.ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, exception);
+                Util.ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, exception);
             }
             else
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
 
             //Payment setup validation
             ValidatePaymentSetUp(paymentSetup, exception);
@@ -166,42 +167,42 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
 
         private void  ValidatePaymentSetUp(PaymentSetup paymentSetup,LandefenApiException exception)
         {
-            Util.ValidationUtil.ValidateAmount(paymentSetup.GetAmount(), "amount", "459", false, exception);
-            Util.ValidationUtil.ValidateCardCvvNumber(paymentSetup.GetCardCvvNumber(), "card_cvv_number", "539", false, exception);
+            Util.ValidationUtil.ValidateAmount(paymentSetup.GetAmount(), "amount", AppErrorCodes.PAYMENT_SETUP_AMOUNT_INVALID, false, exception);
+            Util.ValidationUtil.ValidateCardCvvNumber(paymentSetup.GetCardCvvNumber(), "card_cvv_number", AppErrorCodes.PAYMENT_SETUP_CARD_CVV_NUMBER_INVALID, false, exception);
 
             // The fee is optional, so its amount is checked only when a fee is present.
             if (paymentSetup.GetFee() != null)
             {
-                Util.ValidationUtil.ValidateAmount(paymentSetup.GetFee().GetFeeAmount(), "fee.fee_amount", "5039", false, exception);
+                Util.ValidationUtil.ValidateAmount(paymentSetup.GetFee().GetFeeAmount(), "fee.fee_amount", AppErrorCodes.PAYMENT_SETUP_FEE_AMOUNT_INVALID, false, exception);
             }
             // Customer, customer account and funding account are all required. Each one that is
             // missing is reported with code 100 under its own field name.
             if (paymentSetup.GetCustomer() != null)
             {
-                Util.ValidationUtil.ValidateId(paymentSetup.GetCustomer().GetId(), "customer.id", "759", true, exception);
+                Util.ValidationUtil.ValidateId(paymentSetup.GetCustomer().GetId(), "customer.id", AppErrorCodes.CUSTOMER_ID_INVALID, true, exception);
             }
             else { 
-                exception.AddFieldErrorAndResponseCodes("customer", "100");
+                exception.AddFieldErrorAndResponseCodes("customer", AppErrorCodes.ERROR_SEGMENT_MISSING);
             }
             if (paymentSetup.GetCustomerAccount() != null)
             {
                 Util.ValidationUtil.ValidateId(paymentSetup.GetCustomerAccount().GetId(), "customer_account.id", "759", true, exception);
             }
             else {
-                exception.AddFieldErrorAndResponseCodes("customer_account", "100");
+                exception.AddFieldErrorAndResponseCodes("customer_account", AppErrorCodes.ERROR_SEGMENT_MISSING);
             }
             if (paymentSetup.GetFundingAccount() != null)
             {
                 // The funding account ID check passes false where the two ID checks above pass
                 // true, and it uses its own code.
-                Util.ValidationUtil.ValidateId(paymentSetup.GetFundingAccount().GetId(), "funding_account.id", "5023", false, exception);
+                Util.ValidationUtil.ValidateId(paymentSetup.GetFundingAccount().GetId(), "funding_account.id", AppErrorCodes.FUNDING_ACCOUNT_ID_INVALID, false, exception);
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("funding_account", "100");
+                exception.AddFieldErrorAndResponseCodes("funding_account", AppErrorCodes.ERROR_SEGMENT_MISSING);
             }
-            Util.ValidationUtil.ValidateComments(paymentSetup.GetComments(), "comments", "5161", false, exception);
-            Util.ValidationUtil.ValidatePaymentReference(paymentSetup.GetPaymentSetupReference(), "payment_setup_reference", "574", false, exception);
+            Util.ValidationUtil.ValidateComments(paymentSetup.GetComments(), "comments", AppErrorCodes.COMMENTS_INVALID, false, exception);
+            Util.ValidationUtil.ValidatePaymentReference(paymentSetup.GetPaymentSetupReference(), "payment_setup_reference", AppErrorCodes.PAYMENT_SETUP_REFERENCE_INVALID, false, exception);
             // The schedule is required, and a missing one is reported with code 100. Each field
             // inside it is named with the "payment_schedule." prefix, for example
             // "payment_schedule.payment_end_date".
@@ -214,16 +215,16 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             if (paymentSchld != null)
             {
                 string baseName = "payment_schedule.";
-                Util.ValidationUtil.ValidatePaymentRecurringCount(paymentSchld.GetPaymentRecurringCount(), baseName + "payment_recurring_count", "577", false, exception);
-                Util.ValidationUtil.ValidateDateFormat(paymentSchld.GetPaymentStartDate(), baseName + "payment_start_date", "464", false, exception);
-                Util.ValidationUtil.ValidateDateFormat(paymentSchld.GetPaymentEndDate(), baseName + "payment_end_date", "466", false, exception);
-                Util.ValidationUtil.ValidateAmount(paymentSchld.GetPaymentLimitAmount(), baseName + "payment_limit_amount", "1054", false, exception);
-                Util.ValidationUtil.ValidatePaymentPlanId(paymentSchld.GetPaymentPlanId(), baseName + "payment_plan_id", "675", false, exception);
-                Util.ValidationUtil.ValidatePaymentDeferDays(paymentSchld.GetPaymentDeferDays(), baseName + "payment_defer_days", "5414", false, exception);
+                Util.ValidationUtil.ValidatePaymentRecurringCount(paymentSchld.GetPaymentRecurringCount(), baseName + "payment_recurring_count", AppErrorCodes.PAYMENT_RECURRING_COUNT_INVALID, false, exception);
+                Util.ValidationUtil.ValidateDateFormat(paymentSchld.GetPaymentStartDate(), baseName + "payment_start_date", AppErrorCodes.PAYMENT_START_DATE_INVALID, false, exception);
+                Util.ValidationUtil.ValidateDateFormat(paymentSchld.GetPaymentEndDate(), baseName + "payment_end_date", AppErrorCodes.PAYMENT_END_DATE_INVALID, false, exception);
+                Util.ValidationUtil.ValidateAmount(paymentSchld.GetPaymentLimitAmount(), baseName + "payment_limit_amount", AppErrorCodes.PAYMENT_LIMIT_AMOUNT_INVALID, false, exception);
+                Util.ValidationUtil.ValidatePaymentPlanId(paymentSchld.GetPaymentPlanId(), baseName + "payment_plan_id", AppErrorCodes.PAYMENT_PLAN_ID_INVALID, false, exception);
+                Util.ValidationUtil.ValidatePaymentDeferDays(paymentSchld.GetPaymentDeferDays(), baseName + "payment_defer_days", AppErrorCodes.PAYMENT_DEFER_DAYS_INVALID, false, exception);
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("payment_schedule", "100");
+                exception.AddFieldErrorAndResponseCodes("payment_schedule", AppErrorCodes.ERROR_SEGMENT_MISSING);
             }
         }
     }

@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.PaymentSetupModels;
 using Landefen.PaymentsApi.Client.Swagger;
@@ -96,17 +97,17 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             // dereferencing a null object.
             if (paymentSetup.GetPathParamData() != null)
             {
-                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, apiException);
-                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdPaymentSetup(), "ID_PAYMENT_SETUP", "575", true, apiException);                
+                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, apiException);
+                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdPaymentSetup(), "ID_PAYMENT_SETUP", AppErrorCodes.ID_PAYMENT_SETUP_INVALID, true, apiException);                
             }
             else
             {
-                apiException.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
-                apiException.AddFieldErrorAndResponseCodes("ID_PAYMENT_SETUP", "575");
+                apiException.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
+                apiException.AddFieldErrorAndResponseCodes("ID_PAYMENT_SETUP", AppErrorCodes.ID_PAYMENT_SETUP_INVALID);
             }
             
             // Comments are optional for a delete; the false flag lets an absent value pass.
-            ValidationUtil.ValidateComments(paymentSetup.GetComments(), "comments", "5161", false, apiException);
+            ValidationUtil.ValidateComments(paymentSetup.GetComments(), "comments", AppErrorCodes.COMMENTS_INVALID, false, apiException);
             ValidationUtil.ValidateInvocationContext(paymentSetup.GetInvocationContext(), apiException);
 
             // The exception is created up front but thrown only when at least one error was added.

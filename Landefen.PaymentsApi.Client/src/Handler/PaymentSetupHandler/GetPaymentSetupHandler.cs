@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.PaymentSetupModels;
 using Landefen.PaymentsApi.Client.Swagger;
@@ -82,13 +83,13 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             // Missing path data yields errors for both ids instead of a null dereference.
             if (paymentSetup.GetPathParamData() != null)
             {
-                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, apiException);
-                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdPaymentSetup(), "ID_PAYMENT_SETUP", "575", true, apiException);                
+                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, apiException);
+                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdPaymentSetup(), "ID_PAYMENT_SETUP", AppErrorCodes.ID_PAYMENT_SETUP_INVALID, true, apiException);                
             }
             else
             {
-                apiException.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
-                apiException.AddFieldErrorAndResponseCodes("ID_PAYMENT_SETUP", "575");
+                apiException.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
+                apiException.AddFieldErrorAndResponseCodes("ID_PAYMENT_SETUP", AppErrorCodes.ID_PAYMENT_SETUP_INVALID);
             }
 
             ValidationUtil.ValidateInvocationContext(paymentSetup.GetInvocationContext(), apiException);

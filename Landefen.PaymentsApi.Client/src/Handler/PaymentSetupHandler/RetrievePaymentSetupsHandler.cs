@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Enums;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.PaymentSetupModels;
@@ -148,17 +149,17 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             // Unlike the single setup handlers, missing query data is not an error here.
             if (paymentSetups.GetQueryParamData() != null)
             {
-                ValidationUtil.ValidateId(paymentSetups.GetQueryParamData().GetIdCustomer(), "id_customer", "441", false, apiException);
-                ValidationUtil.ValidateId(paymentSetups.GetQueryParamData().GetIdCustomerAccount(), "id_customer_account", "581", false, apiException);
-                ValidationUtil.ValidateId(paymentSetups.GetQueryParamData().GetIdFundingAccount(), "id_funding_account", "582", false, apiException);
-                ValidationUtil.ValidateConfirmationNumber(paymentSetups.GetQueryParamData().GetConfirmationNumber(), "confirmation_number", "583", false, apiException);
+                ValidationUtil.ValidateId(paymentSetups.GetQueryParamData().GetIdCustomer(), "id_customer", AppErrorCodes.ID_CUSTOMER_INVALID, false, apiException);
+                ValidationUtil.ValidateId(paymentSetups.GetQueryParamData().GetIdCustomerAccount(), "id_customer_account", AppErrorCodes.ID_CUSTOMER_ACCOUNT_INVALID, false, apiException);
+                ValidationUtil.ValidateId(paymentSetups.GetQueryParamData().GetIdFundingAccount(), "id_funding_account", AppErrorCodes.ID_FUNDING_ACCOUNT_INVALID, false, apiException);
+                ValidationUtil.ValidateConfirmationNumber(paymentSetups.GetQueryParamData().GetConfirmationNumber(), "confirmation_number", AppErrorCodes.PAYMENT_SETUP_CONFIRMATION_NUMBER_INVALID, false, apiException);
 
-                ValidationUtil.ValidateDateFormat(paymentSetups.GetQueryParamData().GetFromDate(), "from_date", "584", false, apiException);
-                ValidationUtil.ValidateDateFormat(paymentSetups.GetQueryParamData().GetToDate(), "to_date", "585", false, apiException);
-                ValidationUtil.ValidatePageSize(paymentSetups.GetQueryParamData().GetPageSize(), "page_size", "770", false, apiException);
-                ValidationUtil.ValidateFromIndex(paymentSetups.GetQueryParamData().GetFromIndex(), "from_index", "1013", false, apiException);   
-                ValidationUtil.ValidateToIndex(paymentSetups.GetQueryParamData().GetToIndex(), "to_index", "1014", false, apiException);
-                ValidationUtil.ValidateQueryId(paymentSetups.GetQueryParamData().GetQueryId(), "query_id", "769", false, apiException);
+                ValidationUtil.ValidateDateFormat(paymentSetups.GetQueryParamData().GetFromDate(), "from_date", AppErrorCodes.PAYMENT_SETUP_FROM_DATE_INVALID, false, apiException);
+                ValidationUtil.ValidateDateFormat(paymentSetups.GetQueryParamData().GetToDate(), "to_date", AppErrorCodes.PAYMENT_SETUP_TO_DATE_INVALID, false, apiException);
+                ValidationUtil.ValidatePageSize(paymentSetups.GetQueryParamData().GetPageSize(), "page_size", AppErrorCodes.PAGE_SIZE_INVALID, false, apiException);
+                ValidationUtil.ValidateFromIndex(paymentSetups.GetQueryParamData().GetFromIndex(), "from_index", AppErrorCodes.FROM_INDEX_INVALID, false, apiException);   
+                ValidationUtil.ValidateToIndex(paymentSetups.GetQueryParamData().GetToIndex(), "to_index", AppErrorCodes.TO_INDEX_INVALID, false, apiException);
+                ValidationUtil.ValidateQueryId(paymentSetups.GetQueryParamData().GetQueryId(), "query_id", AppErrorCodes.QUERY_ID_INVALID, false, apiException);
             }          
             // The invocation context is always validated, even when query data is absent.
             ValidationUtil.ValidateInvocationContext(paymentSetups.GetInvocationContext(), apiException);

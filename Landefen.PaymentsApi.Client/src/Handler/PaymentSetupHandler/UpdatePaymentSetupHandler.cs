@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using Newtonsoft.Json;
 using Common.Logging;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model;
 using Landefen.PaymentsApi.Client.Model.PaymentSetupModels;
@@ -100,15 +101,15 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             LandefenApiException exception = new LandefenApiException("Client Side Validation Failure.", jsonRequestData);
             if (paymentSetup.GetPathParamData() != null)
             {
-                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, exception);
-                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdPaymentSetup(), "ID_PAYMENT_SETUP", "575", true, exception);
+                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, exception);
+                ValidationUtil.ValidateId(paymentSetup.GetPathParamData().GetIdPaymentSetup(), "ID_PAYMENT_SETUP", AppErrorCodes.ID_PAYMENT_SETUP_INVALID, true, exception);
             }
             else
             {
                 // A missing path parameter object fails both required ids with the same codes the
                 // per-field checks use.
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
-                exception.AddFieldErrorAndResponseCodes("ID_PAYMENT_SETUP", "575");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
+                exception.AddFieldErrorAndResponseCodes("ID_PAYMENT_SETUP", AppErrorCodes.ID_PAYMENT_SETUP_INVALID);
             }
 
             // Body fields are checked after the path ids; all errors are collected and thrown
@@ -127,9 +128,9 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             {
                 // The funding account id is checked only when a funding account is given, and even
                 // then it is not required.
-                ValidationUtil.ValidateId(paymentSetup.GetFundingAccount().GetId(), "funding_account.id", "5023", false, exception);
+                ValidationUtil.ValidateId(paymentSetup.GetFundingAccount().GetId(), "funding_account.id", AppErrorCodes.FUNDING_ACCOUNT_ID_INVALID, false, exception);
             }
-            ValidationUtil.ValidateComments(paymentSetup.GetComments(), "comments", "5161", false, exception);
+            ValidationUtil.ValidateComments(paymentSetup.GetComments(), "comments", AppErrorCodes.COMMENTS_INVALID, false, exception);
 
             ValidatePaymentSchedule(paymentSetup.GetPaymentSchedule(), exception);
 
@@ -142,7 +143,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
                 // The prefix gives nested error names such as
                 // "payment_schedule.payment_limit_amount".
                 string baseName = "payment_schedule.";
-                ValidationUtil.ValidateAmount(paymentSchld.GetPaymentLimitAmount(), baseName + "payment_limit_amount", "1054", false, exception);
+                ValidationUtil.ValidateAmount(paymentSchld.GetPaymentLimitAmount(), baseName + "payment_limit_amount", AppErrorCodes.PAYMENT_LIMIT_AMOUNT_INVALID, false, exception);
             }
         }
     }

@@ -1,5 +1,6 @@
 using Common.Logging;
 using Newtonsoft.Json;
+using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Exceptions;
 using Landefen.PaymentsApi.Client.Model.RefundModels;
 using Landefen.PaymentsApi.Client.Swagger;
@@ -96,13 +97,13 @@ namespace Landefen.PaymentsApi.Client.Handler.RefundHandler
             //Path Param Data validation
             if (refund.GetPathParamData() != null)
             {
-                Util.ValidationUtil.ValidateId(refund.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", "441", true, exception);
-                Util.ValidationUtil.ValidateId(refund.GetPathParamData().GetIdPayment(), "ID_PAYMENT", "575", true, exception);
+                Util.ValidationUtil.ValidateId(refund.GetPathParamData().GetIdCustomer(), "ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID, true, exception);
+                Util.ValidationUtil.ValidateId(refund.GetPathParamData().GetIdPayment(), "ID_PAYMENT", AppErrorCodes.ID_PAYMENT_INVALID, true, exception);
             }
             else
             {
-                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", "441");
-                exception.AddFieldErrorAndResponseCodes("ID_PAYMENT", "575");
+                exception.AddFieldErrorAndResponseCodes("ID_CUSTOMER", AppErrorCodes.ID_CUSTOMER_INVALID);
+                exception.AddFieldErrorAndResponseCodes("ID_PAYMENT", AppErrorCodes.ID_PAYMENT_INVALID);
             }
 
             //Refund validation
@@ -121,11 +122,11 @@ namespace Landefen.PaymentsApi.Client.Handler.RefundHandler
 
         private void ValidateRefund(Refund refund, LandefenApiException exception)
         {
-            Util.ValidationUtil.ValidateAmount(refund.GetRefundAmount(), "amount", "459", false, exception);
-            Util.ValidationUtil.ValidateComments(refund.GetComments(), "comments", "5161", false, exception);
-            Util.ValidationUtil.ValidateRefundReference(refund.GetRefundReference(), "refund_reference", "574", false, exception);
+            Util.ValidationUtil.ValidateAmount(refund.GetRefundAmount(), "amount", AppErrorCodes.AMOUNT_INVALID, false, exception);
+            Util.ValidationUtil.ValidateComments(refund.GetComments(), "comments", AppErrorCodes.COMMENTS_INVALID, false, exception);
+            Util.ValidationUtil.ValidateRefundReference(refund.GetRefundReference(), "refund_reference", AppErrorCodes.REFUND_REFERENCE_INVALID, false, exception);
             Util.ValidationUtil.ValidateCustomFields(refund.GetCustomFields(), "custom_fields.", exception);
-            Util.ValidationUtil.ValidateMandatoryField(refund.GetRefundType(), "refund_type", "1038", exception);
+            Util.ValidationUtil.ValidateMandatoryField(refund.GetRefundType(), "refund_type", AppErrorCodes.REFUND_TYPE_INVALID, exception);
         }
     }
 }
