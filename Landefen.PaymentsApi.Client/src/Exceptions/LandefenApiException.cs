@@ -2,6 +2,7 @@ using Landefen.PaymentsApi.Client.Model.BaseModel;
 using Landefen.PaymentsApi.Client.Model.ErrorModels;
 using Landefen.PaymentsApi.Client.Swagger;
 using System;
+using System.Net;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Text;
@@ -136,7 +137,7 @@ namespace Landefen.PaymentsApi.Client.Exceptions
 
                 // Only these statuses have their body unwrapped into errors; for any other status
                 // the error list stays empty.
-                if (apiException.ErrorCode == 400 || apiException.ErrorCode == 422 || apiException.ErrorCode == 500 || apiException.ErrorCode == 409)
+                if (apiException.ErrorCode == (int)HttpStatusCode.BadRequest || apiException.ErrorCode == (int)HttpStatusCode.UnprocessableEntity || apiException.ErrorCode == (int)HttpStatusCode.InternalServerError || apiException.ErrorCode == (int)HttpStatusCode.Conflict)
                 {
                     //Wrap the errors
                     newEx.errors = ResponseWrapper.WrapErrors(apiException);

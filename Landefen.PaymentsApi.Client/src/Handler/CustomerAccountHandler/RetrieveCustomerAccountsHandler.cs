@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Collections.Generic;
 
 using Common.Logging;
@@ -94,7 +95,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerAccountHandler
             catch (Exception e)
             {
                 log.Error(e.Message, e);
-                throw new LandefenApiException(e.Message, requestBody, 500, e);
+                throw new LandefenApiException(e.Message, requestBody, (int)HttpStatusCode.InternalServerError, e);
             }
 
             log.Debug(m => m("Call API End "));

@@ -8,6 +8,7 @@ using Landefen.PaymentsApi.Client.Swagger;
 using Landefen.PaymentsApi.Client.Swagger.Model;
 using Landefen.PaymentsApi.Client.Util;
 using System;
+using System.Net;
 using System.Collections.Generic;
 
 namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
@@ -62,7 +63,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
                     catch (Exception e)
                     {
                         log.Error(e.Message, e);
-                        throw new LandefenApiException(e.Message,rqString,500, e);
+                        throw new LandefenApiException(e.Message,rqString,(int)HttpStatusCode.InternalServerError, e);
                     }                
 
             log.Debug(m => m("Call API End "));

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Collections.Generic;
 using Common.Logging;
 using Landefen.PaymentsApi.Client.Constant;
@@ -106,7 +107,7 @@ namespace Landefen.PaymentsApi.Client.Handler.CustomerHandler
             catch (Exception e)
             {
                 log.Error(e.Message, e);
-                throw new LandefenApiException(e.Message, requestBody, 500, e); // set as http status 500
+                throw new LandefenApiException(e.Message, requestBody, (int)HttpStatusCode.InternalServerError, e); // set as http status 500
             }
 
             log.Debug(m => m("Call API End "));

@@ -7,6 +7,7 @@ using Landefen.PaymentsApi.Client.Swagger;
 using Landefen.PaymentsApi.Client.Swagger.Model;
 using Landefen.PaymentsApi.Client.Util;
 using System;
+using System.Net;
 
 namespace Landefen.PaymentsApi.Client.Handler.FeePaymentHandler
 {
@@ -62,7 +63,7 @@ namespace Landefen.PaymentsApi.Client.Handler.FeePaymentHandler
             catch (Exception e)
             {
                 log.Error(e.Message, e);
-                throw new LandefenApiException(e.Message, rqString, 500, e);
+                throw new LandefenApiException(e.Message, rqString, (int)HttpStatusCode.InternalServerError, e);
             }
 
             log.Debug(m => m("Call API End "));

@@ -1,3 +1,4 @@
+using System.Net;
 using Common.Logging;
 using Newtonsoft.Json;
 using Landefen.PaymentsApi.Client.Constant;
@@ -71,7 +72,7 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
             {
                 log.Error(ex.Message, ex);
                 // Errors that are not API errors are reported with status 500.
-                throw new LandefenApiException(ex.Message, maskReq, 500, ex);
+                throw new LandefenApiException(ex.Message, maskReq, (int)HttpStatusCode.InternalServerError, ex);
             }
             log.Debug(m => m("Call API End "));
             return response;

@@ -1,3 +1,4 @@
+using System.Net;
 using Common.Logging;
 using Newtonsoft.Json;
 using Landefen.PaymentsApi.Client.Constant;
@@ -69,7 +70,7 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
                 log.Error(ex.Message, ex);
                 // Failures that are not API errors are reported with status 500, carrying the
                 // masked request.
-                throw new LandefenApiException(ex.Message, maskReq, 500, ex);
+                throw new LandefenApiException(ex.Message, maskReq, (int)HttpStatusCode.InternalServerError, ex);
             }
             log.Debug(m => m("Call API End "));
             return response;

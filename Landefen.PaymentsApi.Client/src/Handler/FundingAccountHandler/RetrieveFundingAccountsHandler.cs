@@ -1,3 +1,4 @@
+using System.Net;
 using System.Collections.Generic;
 using Common.Logging;
 using Newtonsoft.Json;
@@ -114,7 +115,7 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
                 log.Error(ex.Message, ex);
                 // Any other failure, including a null dereference while building the call, is
                 // reported with status 500.
-                throw new LandefenApiException(ex.Message, maskReq, 500, ex);
+                throw new LandefenApiException(ex.Message, maskReq, (int)HttpStatusCode.InternalServerError, ex);
             }
             log.Debug(m => m("Call API End "));
             return response;

@@ -1,6 +1,7 @@
 using Landefen.PaymentsApi.Client.Constant;
 using Landefen.PaymentsApi.Client.Model.FundingAccountModels;
 using System;
+using System.Net;
 using Common.Logging;
 using Newtonsoft.Json;
 using Landefen.PaymentsApi.Client.Exceptions;
@@ -70,7 +71,7 @@ namespace Landefen.PaymentsApi.Client.Handler.FundingAccountHandler
                     catch (Exception e)
                     {
                         log.Error(e.Message, e);
-                        throw new LandefenApiException(e.Message,rqString,500, e);
+                        throw new LandefenApiException(e.Message,rqString,(int)HttpStatusCode.InternalServerError, e);
                     }                
 
             log.Debug(m => m("Call API End "));

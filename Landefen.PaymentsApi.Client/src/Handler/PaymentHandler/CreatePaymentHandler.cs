@@ -1,3 +1,4 @@
+using System.Net;
 using Common.Logging;
 using Newtonsoft.Json;
 using Landefen.PaymentsApi.Client.Constant;
@@ -64,7 +65,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
                 
                 // Any non-service exception is reported as status 500 with the original exception
                 // kept as the inner one.
-                throw new LandefenApiException(e.Message, requestBodyXOPAYLog,500, e);
+                throw new LandefenApiException(e.Message, requestBodyXOPAYLog,(int)HttpStatusCode.InternalServerError, e);
             }
             log.Debug(m => m("Call API End "));
 

@@ -7,6 +7,7 @@ using Landefen.PaymentsApi.Client.Swagger;
 using Landefen.PaymentsApi.Client.Swagger.Model;
 using Landefen.PaymentsApi.Client.Util;
 using System;
+using System.Net;
 
 namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
 {
@@ -55,7 +56,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentHandler
             catch (Exception ex)
             {
                 log.Error(ex.Message, ex);
-                throw new LandefenApiException(ex.Message, requestString, 500, ex);
+                throw new LandefenApiException(ex.Message, requestString, (int)HttpStatusCode.InternalServerError, ex);
             }
             log.Debug(m => m("Call API End "));
             return res;

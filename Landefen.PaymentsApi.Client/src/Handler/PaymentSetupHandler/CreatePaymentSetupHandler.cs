@@ -7,6 +7,7 @@ using Landefen.PaymentsApi.Client.Swagger;
 using Landefen.PaymentsApi.Client.Swagger.Model;
 using Landefen.PaymentsApi.Client.Util;
 using System;
+using System.Net;
 
 
 namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
@@ -61,7 +62,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             catch (Exception e)
             {
                 log.Error(e.Message, e);
-                throw new LandefenApiException(e.Message, requestJson, 500, e);
+                throw new LandefenApiException(e.Message, requestJson, (int)HttpStatusCode.InternalServerError, e);
             }
             log.Debug(m => m("Call API End "));
             return paymentSetupResponse;

@@ -1,3 +1,4 @@
+using System.Net;
 using Common.Logging;
 using Newtonsoft.Json;
 using Landefen.PaymentsApi.Client.Constant;
@@ -69,7 +70,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
 
                 // Any other failure, including a null reference from missing invocation context
                 // parts, is reported as status 500 with the masked request body.
-                throw new LandefenApiException(e.Message, requestBodyXOPAYLog,500,e);
+                throw new LandefenApiException(e.Message, requestBodyXOPAYLog,(int)HttpStatusCode.InternalServerError,e);
             }
             log.Debug(m => m("Call API End "));
 

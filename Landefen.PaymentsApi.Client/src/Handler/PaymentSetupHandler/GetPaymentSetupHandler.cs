@@ -1,3 +1,4 @@
+using System.Net;
 using Common.Logging;
 using Newtonsoft.Json;
 using Landefen.PaymentsApi.Client.Constant;
@@ -65,7 +66,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
 
                 // Non-service failures are wrapped as status 500 so callers only ever handle
                 // LandefenApiException.
-                throw new LandefenApiException(e.Message, requestBodyXOPAYLog,500,e);
+                throw new LandefenApiException(e.Message, requestBodyXOPAYLog,(int)HttpStatusCode.InternalServerError,e);
             }
             log.Debug(m => m("Call API End "));
 

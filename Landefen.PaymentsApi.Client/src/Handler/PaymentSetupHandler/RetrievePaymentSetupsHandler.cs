@@ -1,3 +1,4 @@
+using System.Net;
 using Common.Logging;
 using Newtonsoft.Json;
 using Landefen.PaymentsApi.Client.Constant;
@@ -85,7 +86,7 @@ namespace Landefen.PaymentsApi.Client.Handler.PaymentSetupHandler
             {
                 log.Error(e.Message, e);
 
-                throw new LandefenApiException(e.Message, reqBodyXOPAYLog, 500,e);
+                throw new LandefenApiException(e.Message, reqBodyXOPAYLog, (int)HttpStatusCode.InternalServerError,e);
             }
             log.Debug(m => m("Call API End "));
 

@@ -7,6 +7,7 @@ using Landefen.PaymentsApi.Client.Swagger;
 using Landefen.PaymentsApi.Client.Swagger.Model;
 using Landefen.PaymentsApi.Client.Util;
 using System;
+using System.Net;
 using Landefen.PaymentsApi.Client.Handler;
 
 namespace Landefen.PaymentsApi.Client.Handler.RefundHandler
@@ -65,7 +66,7 @@ namespace Landefen.PaymentsApi.Client.Handler.RefundHandler
             catch (Exception e)
             {
                 log.Error(e.Message, e);
-                throw new LandefenApiException(e.Message, requestJson, 500, e);
+                throw new LandefenApiException(e.Message, requestJson, (int)HttpStatusCode.InternalServerError, e);
             }
             log.Debug(m => m("Call API End "));
             return refundResponseModel;
