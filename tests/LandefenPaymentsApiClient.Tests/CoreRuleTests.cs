@@ -16,7 +16,7 @@ using Xunit;
 namespace LandefenPaymentsApiClient.Tests
 {
     /// <summary>
-    /// The rules every job rests on: the request signature, masking, and how failures are reported.
+    /// The rules every operation rests on: the request signature, masking, and how failures are reported.
     /// </summary>
     public class CoreRuleTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace LandefenPaymentsApiClient.Tests
 {
     /// <summary>
-    /// Starts the stand-in payments service once, on a free loopback port, for all job tests.
+    /// Starts the stand-in payments service once, on a free loopback port, for all operation tests.
     /// </summary>
     public class PaymentsServerFixture : IDisposable
     {
@@ -45,7 +45,7 @@ namespace LandefenPaymentsApiClient.Tests
 
         /// <summary>
         /// Creates a customer with one customer account and one funding account through the
-        /// library, for the jobs that need them.
+        /// library, for the operations that need them.
         /// </summary>
         public (Customer Customer, CustomerAccount CustomerAccount, FundingAccount FundingAccount) CreatePayer()
         {

@@ -12,10 +12,10 @@ using Xunit;
 namespace LandefenPaymentsApiClient.Tests
 {
     /// <summary>
-    /// The payment, refund and fee-payment jobs, run through the models against the stand-in service.
+    /// The payment, refund and fee-payment operations, run through the models against the stand-in service.
     /// </summary>
     [Collection("PaymentsServer")]
-    public class PaymentJobTests
+    public class PaymentTests
     {
         private const string ClientKey = PaymentsServerFixture.ClientKey;
         private const string Requestor = PaymentsServerFixture.Requestor;
@@ -23,7 +23,7 @@ namespace LandefenPaymentsApiClient.Tests
 
         private readonly PaymentsServerFixture server;
 
-        public PaymentJobTests(PaymentsServerFixture server)
+        public PaymentTests(PaymentsServerFixture server)
         {
             this.server = server;
         }

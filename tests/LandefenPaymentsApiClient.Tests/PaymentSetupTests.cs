@@ -9,10 +9,10 @@ using Xunit;
 namespace LandefenPaymentsApiClient.Tests
 {
     /// <summary>
-    /// The payment-setup jobs, run through the models against the stand-in service.
+    /// The payment-setup operations, run through the models against the stand-in service.
     /// </summary>
     [Collection("PaymentsServer")]
-    public class PaymentSetupJobTests
+    public class PaymentSetupTests
     {
         private const string ClientKey = PaymentsServerFixture.ClientKey;
         private const string Requestor = PaymentsServerFixture.Requestor;
@@ -20,7 +20,7 @@ namespace LandefenPaymentsApiClient.Tests
 
         private readonly PaymentsServerFixture server;
 
-        public PaymentSetupJobTests(PaymentsServerFixture server)
+        public PaymentSetupTests(PaymentsServerFixture server)
         {
             this.server = server;
         }

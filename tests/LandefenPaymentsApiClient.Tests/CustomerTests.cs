@@ -10,14 +10,14 @@ using Xunit;
 namespace LandefenPaymentsApiClient.Tests
 {
     /// <summary>
-    /// The customer and customer-account jobs, run as a user runs them against the stand-in service.
+    /// The customer and customer-account operations, run as a user runs them against the stand-in service.
     /// </summary>
     [Collection("PaymentsServer")]
-    public class CustomerJobTests
+    public class CustomerTests
     {
         private readonly PaymentsServerFixture server;
 
-        public CustomerJobTests(PaymentsServerFixture server)
+        public CustomerTests(PaymentsServerFixture server)
         {
             this.server = server;
         }

@@ -10,14 +10,14 @@ using Xunit;
 namespace LandefenPaymentsApiClient.Tests
 {
     /// <summary>
-    /// The funding-account jobs, run as a user runs them against the stand-in service.
+    /// The funding-account operations, run as a user runs them against the stand-in service.
     /// </summary>
     [Collection("PaymentsServer")]
-    public class FundingAccountJobTests
+    public class FundingAccountTests
     {
         private readonly PaymentsServerFixture server;
 
-        public FundingAccountJobTests(PaymentsServerFixture server)
+        public FundingAccountTests(PaymentsServerFixture server)
         {
             this.server = server;
         }
